@@ -13,9 +13,6 @@ using Org.BouncyCastle.Crypto.Engines;
 using Org.BouncyCastle.Crypto.Modes;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Utilities;
-using UsbLibrary;
-using NativeWifi;
-using WinFormAnimation;
 using System.Reflection.Emit;
 using System.Net.NetworkInformation;
 
