@@ -161,6 +161,7 @@ namespace WL800_Loader
                             // The value is the text between the first and second ':'. For example,
                             // "KEY:A:B" yields "A".
                             if (sett.Contains("IP_ADDR_DIRECT:")) { gc_ip_addr_dc = sett.Split(new char[] { ':' })[1]; }
+                            if (sett.Contains("IP_ADDR_AP:")) { MyIpIf.ApAddress = sett.Split(new char[] { ':' })[1]; }
                             if (sett.Contains("SHOW_TEST_TAB:1")) { gc_show_tp_test = true; }
                             if (sett.Contains("DEFAULT_COM:")) { gc_default_com_port = sett.Split(new char[] { ':' })[1]; }
                             if (sett.Contains("TEST_MODE:1")) { gc_test_mode = true; }

@@ -36,36 +36,16 @@ namespace WL800_Loader
 
         public byte[] GetPublicX()
         {
-            // ToByteArray gives signed big-endian bytes, so a 24-byte P-192 coordinate with its
-            // top bit set comes back as 25 bytes with a leading zero sign byte. The odd length is
-            // taken as that sign byte and dropped, e.g. 25 -> 24 bytes.
-            byte[] bx = ((Org.BouncyCastle.Crypto.Parameters.ECPublicKeyParameters)MyKeypair.Public).Q.XCoord.ToBigInteger().ToByteArray();
-            if((bx.Length & 1) > 0 )
-            {
-                byte[] newx = new byte[bx.Length - 1];
-                Array.Copy(bx, 1, newx, 0, newx.Length);
-                return newx;
-            }
-            else
-            {
-                return bx;
-            }
+            // ToByteArray gives signed big-endian bytes of any length, so the coordinate is taken
+            // as an unsigned number and written as exactly 24 bytes (P-192), left-padded with
+            // zeros when it is short.
+            return Org.BouncyCastle.Utilities.BigIntegers.AsUnsignedByteArray(24, ((Org.BouncyCastle.Crypto.Parameters.ECPublicKeyParameters)MyKeypair.Public).Q.XCoord.ToBigInteger());
         }
 
         public byte[] GetPublicY()
         {
-            // Same sign-byte trimming as GetPublicX, applied to the Y coordinate.
-            byte[] by = ((Org.BouncyCastle.Crypto.Parameters.ECPublicKeyParameters)MyKeypair.Public).Q.YCoord.ToBigInteger().ToByteArray();
-            if ((by.Length & 1) > 0)
-            {
-                byte[] newy = new byte[by.Length - 1];
-                Array.Copy(by, 1, newy, 0, newy.Length);
-                return newy;
-            }
-            else
-            {
-                return by;
-            }
+            // Same 24-byte form as GetPublicX, applied to the Y coordinate.
+            return Org.BouncyCastle.Utilities.BigIntegers.AsUnsignedByteArray(24, ((Org.BouncyCastle.Crypto.Parameters.ECPublicKeyParameters)MyKeypair.Public).Q.YCoord.ToBigInteger());
         }
 
         /// <summary>
@@ -74,7 +54,6 @@ namespace WL800_Loader
         /// </summary>
         public void GenerateSecret(byte[] osx, byte[] osy)
         {
-            byte[] Result;
             Org.BouncyCastle.Asn1.X9.X9ECParameters curve = NistNamedCurves.GetByName("P-192");
             Org.BouncyCastle.Crypto.Parameters.ECDomainParameters dp = new Org.BouncyCastle.Crypto.Parameters.ECDomainParameters(curve.Curve, curve.G, curve.N, curve.H, curve.GetSeed());
             Org.BouncyCastle.Math.EC.FpCurve c = (Org.BouncyCastle.Math.EC.FpCurve)dp.Curve;
@@ -88,21 +67,10 @@ namespace WL800_Loader
             Org.BouncyCastle.Crypto.IBasicAgreement eAgree1 = AgreementUtilities.GetBasicAgreement("ECDH");
             eAgree1.Init(MyKeypair.Private);
             // The shared secret is the X coordinate of the agreed point, returned as a BigInteger.
-            // Its byte form gets the same sign-byte trimming as the public coordinates.
-            Result = (eAgree1.CalculateAgreement(d)).ToByteArray();
-            if ((Result.Length & 1) > 0)
-            {
-                MySecret = new byte[Result.Length - 1];
-                Array.Copy(Result, 1, MySecret, 0, MySecret.Length);
-            }
-            else
-            {
-                MySecret = new byte[Result.Length];
-                Array.Copy(Result, MySecret, MySecret.Length);
-            }
-            // The password is bytes 2 to 17 of the trimmed secret, so MySecret must hold at least
-            // 18 bytes or Array.Copy throws. For a 24-byte secret this skips 2 bytes and leaves
-            // the last 6 unused.
+            // It gets the same 24-byte form as the public coordinates.
+            MySecret = Org.BouncyCastle.Utilities.BigIntegers.AsUnsignedByteArray(24, eAgree1.CalculateAgreement(d));
+            // The password is bytes 2 to 17 of the 24-byte secret: it skips 2 bytes and leaves the
+            // last 6 unused.
             Array.Copy(MySecret, 2, MyPassword, 0, 16);
         }
 

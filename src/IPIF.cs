@@ -37,6 +37,11 @@ namespace WL800_Loader
         /// below counts them in Time.
         /// </summary>
         public int SocketTimeout = 5;
+        /// <summary>
+        /// The device's address on its own access point; when null, ConnectAP picks it from the
+        /// SSID.
+        /// </summary>
+        public string ApAddress = null;
         public int timeoutCnt;
         private List<KRBP> packet_buffer = new List<KRBP>();
         private System.Windows.Forms.Timer t;
@@ -84,6 +89,8 @@ namespace WL800_Loader
             ip_to_conn = "192.168.2.1";
             if (ssid.Contains("-WLANP-"))
                 ip_to_conn = "192.168.4.1";
+            if (ApAddress != null)
+                ip_to_conn = ApAddress;
             sock.Connect(ip_to_conn, port, false);
             ready = false;
             ready_received = false;

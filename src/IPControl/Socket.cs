@@ -63,8 +63,8 @@ namespace IPControl
         /// </summary>
         private void myConnectCallBack(IAsyncResult ar) //delegat ktery se vola vzdy pri uspesnem SOCKET connectu
         { 
-            // Only the first invocation per Connect does any work. Connect sets c_connecting, and
-            // it is cleared just below, so a repeated callback returns here.
+            // Only the first invocation per Connect does any work. Connect sets c_connecting before
+            // BeginConnect, and it is cleared just below, so a repeated callback returns here.
             if (!c_connecting)  //pojistka pro opakovane vyplaveni delegat, pokud jej nezakazeme je uvnitr nej myTcpClient.EndConnect(ar) - nez existuje doba
             {                   // opakovani delegata - to zpusobuje vyjimku v aplikaci a zcela zbytecne hazi worker v GUI
                 Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > Socket connected, 2nd callback - ignoring it");
@@ -269,11 +269,11 @@ namespace IPControl
                 // SendTimeout only bounds synchronous writes in Send. It does not limit how long
                 // BeginConnect may take.
                 client.SendTimeout = 10000;   //nastavime timeout na 10 sekund
-                client.BeginConnect(server, Convert.ToUInt16(port), new AsyncCallback(myConnectCallBack), client);
-                //BeginConect 1 parametr- IP adresa 2. parametr=port, 3. parametr = delegat = metoda co se vola po uspesnem connectu 4., TCP klient
-
+                // The flags are set before BeginConnect, whose callback may run before it returns.
                 c_connecting = true;//nastavime priznak ze se prave connectuji
                 c_failed = false;  //nastavime priznak ze nejsme v connect fail
+                client.BeginConnect(server, Convert.ToUInt16(port), new AsyncCallback(myConnectCallBack), client);
+                //BeginConect 1 parametr- IP adresa 2. parametr=port, 3. parametr = delegat = metoda co se vola po uspesnem connectu 4., TCP klient
 
                 Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > Socket connect");
             }
