@@ -48,6 +48,11 @@ namespace WL800_Loader
         public bool gc_test_mode_force_start = false;
         public string gc_gvs_exe_path = "gvs\\gvsprintc.exe";
 		public bool gc_show_advanced = false;
+		/// <summary>
+		/// The production server (operators, orders, work and test history) over HTTP.
+		/// </summary>
+		public string gc_db_host = "";
+		public string gc_db_port = "80";
 		public int gc_so_answer_timeout = 5;
 		public bool gc_lounch_full_loader = true;
 		/// <summary>
@@ -161,7 +166,7 @@ namespace WL800_Loader
                             // The value is the text between the first and second ':'. For example,
                             // "KEY:A:B" yields "A".
                             if (sett.Contains("IP_ADDR_DIRECT:")) { gc_ip_addr_dc = sett.Split(new char[] { ':' })[1]; }
-                            if (sett.Contains("IP_ADDR_AP:")) { MyIpIf.ApAddress = sett.Split(new char[] { ':' })[1]; }
+                            if (sett.Contains("IP_ADDR_AP:") && sett.Split(new char[] { ':' })[1].Length > 0) { MyIpIf.ApAddress = sett.Split(new char[] { ':' })[1]; }
                             if (sett.Contains("SHOW_TEST_TAB:1")) { gc_show_tp_test = true; }
                             if (sett.Contains("DEFAULT_COM:")) { gc_default_com_port = sett.Split(new char[] { ':' })[1]; }
                             if (sett.Contains("TEST_MODE:1")) { gc_test_mode = true; }
@@ -204,6 +209,8 @@ namespace WL800_Loader
 							if (sett.Contains("LOADER_LNGS:") && sett.Split(new char[] { ':' })[1].Length > 0) { gc_lang_codes = sett.Split(new char[] { ':' })[1].Split(new char[] { ',' }); }
 							if (sett.Contains("LOADER_LNG:") && sett.Split(new char[] { ':' })[1].Length > 0) { gc_lang_code = sett.Split(new char[] { ':' })[1]; }
 							if (sett.Contains("SHOW_ADVANCED:1")) { gc_show_advanced = true; }
+							if (sett.Contains("DB_SERVER:")) { gc_db_host = sett.Split(new char[] { ':' })[1]; }
+							if (sett.Contains("DB_SERVER_NR:")) { gc_db_port = sett.Split(new char[] { ':' })[1]; }
 						}
 					}
 				}

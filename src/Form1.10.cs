@@ -10,8 +10,6 @@ using System.Drawing;
 using System.Resources;
 using System.Net.NetworkInformation;
 using System.Media;
-using ManagedWifi;
-using ManagedWifi.Win32;
 using System.Security.Cryptography;
 using System.Net.Sockets;
 using System.Net.WebSockets;
@@ -227,7 +225,7 @@ namespace WL800_Loader
             this.lbx_log.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
             this.lbx_log.Size = new System.Drawing.Size(418, 482);
             this.lbx_log.TabIndex = 0;
-            this.lbx_log.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.lbx_log_DrawItem);
+            this.lbx_log.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.my_lbx_log_DrawItem);
             this.lbx_log.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lbx_log_MouseUp);
             // 
             // tp_modem_upg

@@ -1,6 +1,5 @@
 namespace WL800_Loader
 {
-    using ManagedWifi;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -8,72 +8,17 @@ using UsbLibrary;
 using CircularProgressBar;
 
 
-using ManagedWifi;
 
 using System.Net.NetworkInformation;
 using Microsoft.Win32;
 
 using WinFormAnimation;
 
-using WL800_Loader.Properties;
 
 namespace WL800_Loader
 {
     public partial class Form1 : Form
     {
-        enum COM_STATE
-        {
-            IDLE,
-            RD,
-            RD_INFO,
-            WR,
-            COM,
-            FACTORY
-        };
-
-        /// <summary>
-        /// One step of the automatic test sequence; GetCurrentTestStep treats the first step that
-        /// is Current and not yet Passed as the active one.
-        /// </summary>
-        class TestStep
-        {
-            public string Name { get; set; }
-            public bool Current;
-            public bool Passed;
-            public int RetryCount;
-            public bool Aborted;
-
-            public bool RetryNow(Form1 f)
-            {
-                if (RetryCount <= 0)
-                    return true;
-                // Each distinct retry period is registered once in the form's retry list, which
-                // the auto test start clears and seeds with 0.
-                if (!f.retry.Contains(RetryCount))
-                    f.retry.Add(RetryCount);
-                // Fires only on ticks where the shared delay counter is a multiple of RetryCount,
-                // so a step with RetryCount 5 is attempted every fifth test tick; zero or negative
-                // means every tick.
-                return (f.delay % RetryCount) == 0;
-            }
-
-            public TestStep(string name, int retry_cnt)
-            {
-                Name = name;
-                RetryCount = retry_cnt;
-                // A new step starts neither current, passed nor aborted, the same state Reset
-                // gives back.
-                Reset();
-            }
-
-            public void Reset()
-            {
-                Current = false;
-                Passed = false;
-                Aborted = false;
-            }
-        }
-
         #region usb
 
         /// <summary>
@@ -461,7 +406,7 @@ namespace WL800_Loader
             }
 
             tmr_usb_answ_to.Enabled = false;
-            FailedHandler();
+            FailedHandler("");
         }
 
         #endregion

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.IO;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using WlanDefinitions;
 using System.Threading;
 using WinFormAnimation;
 using System.Diagnostics.Eventing.Reader;
@@ -803,8 +802,8 @@ namespace WL800_Loader
 
             try
             {
-                //remove GetModuleLog from info types if loger / module log is not enabled
-                if (!c.gc_show_log_tab && !c.gc_save_module_log)
+                //remove GetModuleLog from info types if loger / module log / modem upgrade is not enabled
+                if (!c.gc_show_log_tab && !c.gc_save_module_log && !c.gc_modem_upg_mode)
                 {
                     for (int i = 0; i < Getinfotypes.Count; i++)
                     {

@@ -14,7 +14,6 @@ namespace WL800_Loader
 {
     public partial class Form1 : Form
     {
-        private delegate void UpdLogUIDelegate();
         /// <summary>
         /// Drains module_log into display strings, updates the flag panels and drives the
         /// modem-update watchdog. Must run on the UI thread because it touches controls, hence the
@@ -912,7 +911,6 @@ namespace WL800_Loader
             }
         }
 
-        private delegate void SetProgressDelegate(int prog);
         public void SetProgress(int prog)
         {
             if (this.pb_rw.InvokeRequired)

@@ -25,7 +25,6 @@ namespace WL800_Loader
 {
     public partial class Form1 : Form
     {
-        public delegate void ReloadIFDelegate();
         public void ReloadIF()
         {
             // Marshals to the UI thread when called from a worker or comm callback, then

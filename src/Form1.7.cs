@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ManagedWifi;
 using System.Linq;
 
 
@@ -333,6 +332,11 @@ namespace WL800_Loader
         /// type, outermost first, and the last token is the raw value bytes. For "0600 0007 01" the
         /// value 01 goes in field 0x0007, which is nested inside field 0x0600.
         /// </summary>
+        private void SendCmd(string cmd)
+        {
+            SendCmd(new string[] { cmd });
+        }
+
         private void SendCmd(string[] cmds)
         {
             SendCmd(cmds, 2000);

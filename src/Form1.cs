@@ -3,16 +3,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Net.NetworkInformation; //ppingui
 using System.Net.Sockets;
-using ManagedWifi;
 using System.Security.Cryptography;
 
-using WLLoader;
 using WinFormAnimation;
 
 using UsbLibrary;
-using WL800_Loader.UsbHidDevice1;
-using UsbHhidLib;
-using SendAndReceiveData;
 
 using Newtonsoft.Json;
 
@@ -205,8 +200,6 @@ namespace WL800_Loader
         /// </summary>
         int com_open_tries;
         int scantickcounter; //skenuje kol connected  devicei
-
-        int ticks;
 
         WifiDialogue wfd;
                 

@@ -29,6 +29,10 @@ namespace WL800_Loader
             DONGLE,
             USB
         }
+        // Positions of the transports in cbx_comm_mode.
+        const int COM_MODE_WIFI = (int)COM_MODE.WIFI;
+        const int COM_MODE_RS = (int)COM_MODE.DONGLE;
+        const int COM_MODE_USB = (int)COM_MODE.USB;
         private enum COM_STATE
         {
             IDLE,
@@ -82,6 +86,38 @@ namespace WL800_Loader
             public Func<int>         TimeoutRutine = null;
             public String            Text = "";
             public String            TextAdditional = "";
+            public string            Name { get; set; }
+            public int               RetryCount;
+
+            public bool RetryNow(Form1 f)
+            {
+                if (RetryCount <= 0)
+                    return true;
+                // Each distinct retry period is registered once in the form's retry list, which
+                // the auto test start clears and seeds with 0.
+                if (!f.retry.Contains(RetryCount))
+                    f.retry.Add(RetryCount);
+                // Fires only on ticks where the shared delay counter is a multiple of RetryCount,
+                // so a step with RetryCount 5 is attempted every fifth test tick; zero or negative
+                // means every tick.
+                return (f.delay % RetryCount) == 0;
+            }
+
+            public TestStep(string name, int retry_cnt)
+            {
+                Name = name;
+                RetryCount = retry_cnt;
+                // A new step starts neither current, passed nor aborted, the same state Reset
+                // gives back.
+                Reset();
+            }
+
+            public void Reset()
+            {
+                Current = false;
+                Passed = false;
+                Aborted = false;
+            }
 
             /// <summary>
             /// Short form: only the text, pass condition and start routine are set; the done and

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace WL800_Loader
@@ -10,6 +11,21 @@ namespace WL800_Loader
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            CoreFunc cf = new CoreFunc();
+            // Read before the form: it takes its texts from cf.Loc.
+            cf.ReadSettings();
+            cf.SetupLogging();
+            try
+            {
+                cf.CreateWlanClient();
+            }
+            catch (Win32Exception e)
+            {
+                // 5 = access denied (location access off for desktop programs); any other error
+                // means no usable adapter.
+                cf.gc_wifi_access_denied = e.NativeErrorCode == 5;
+            }
+            Application.Run(new Form1(cf));
         }
     }
 }

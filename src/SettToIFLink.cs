@@ -54,7 +54,7 @@ namespace WL800_Loader
         string tab;
         bool mandatory;
 
-        public SettToIFLink(ushort type, bool ro, bool wo, object control, ConversionType t, bool indexed, V validator, SettToIFLink ch, string tab, bool mandatory)
+        public SettToIFLink(ushort type, bool ro, bool wo, object control, ConversionType t, bool indexed, V validator, SettToIFLink ch, string tab, bool mandatory = false)
         {
             Type = type;
             LinkedControl = control;
@@ -68,7 +68,7 @@ namespace WL800_Loader
             this.mandatory = mandatory;
         }
 
-        public SettToIFLink(ushort type, bool ro, bool wo, object control, ConversionType t, bool indexed, V validator, SettToIFLink ch)
+        public SettToIFLink(ushort type, bool ro, bool wo, object control, ConversionType t, bool indexed = false, V validator = null, SettToIFLink ch = null)
         {
             Type = type;
             LinkedControl = control;

@@ -1,4 +1,3 @@
-using ManagedWifi;
 
 namespace WL800_Loader
 {
