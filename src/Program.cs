@@ -11,6 +11,14 @@ namespace WL800_Loader
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(CreateMainForm());
+        }
+
+        /// <summary>
+        /// Reads the settings, starts the logs and the Wi-Fi client and builds the main window.
+        /// </summary>
+        internal static Form1 CreateMainForm()
+        {
             CoreFunc cf = new CoreFunc();
             // Read before the form: it takes its texts from cf.Loc.
             cf.ReadSettings();
@@ -25,7 +33,7 @@ namespace WL800_Loader
                 // means no usable adapter.
                 cf.gc_wifi_access_denied = e.NativeErrorCode == 5;
             }
-            Application.Run(new Form1(cf));
+            return new Form1(cf);
         }
     }
 }

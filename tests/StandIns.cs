@@ -62,3 +62,67 @@ namespace WL800_Loader.Tests
         }
     }
 }
+
+namespace WL800_Loader.Tests
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Reflection;
+
+    /// <summary>
+    /// The program's main window as Program builds it, from a settings file written beside the
+    /// program; message boxes are answered with OK and their texts kept in Messages.
+    /// </summary>
+    sealed class App : IDisposable
+    {
+        public readonly Form1 Form;
+        public readonly List<string> Messages = new List<string>();
+        readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+        static string SettingsPath { get { return Path.Combine(Application.StartupPath, "settings_local.ini"); } }
+
+        public App(params string[] settings)
+        {
+            File.WriteAllLines(SettingsPath, settings);
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    FieldInfo t = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (t == null) continue;
+                    Messages.Add((string)t.GetValue(f));
+                    f.DialogResult = DialogResult.OK;
+                    f.Close();
+                }
+            };
+            closer.Start();
+            Form = Program.CreateMainForm();
+            Form.Show();
+            Pump.Until(() => false, 300);
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(Form);
+        }
+
+        public void Set(string name, object v)
+        {
+            typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(Form, v);
+        }
+
+        public CoreFunc C { get { return Get<CoreFunc>("c"); } }
+
+        public void Click(string button) { Get<Button>(button).PerformClick(); }
+
+        public string[] Tabs { get { return Get<TabControl>("tc_main").TabPages.Cast<TabPage>().Select(t => t.Name).ToArray(); } }
+
+        public void Dispose()
+        {
+            closer.Stop();
+            Form.Close();
+            Form.Dispose();
+            Pump.Until(() => false, 200);
+            File.Delete(SettingsPath);
+        }
+    }
+}
