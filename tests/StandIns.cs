@@ -126,3 +126,16 @@ namespace WL800_Loader.Tests
         }
     }
 }
+
+namespace WL800_Loader.Tests
+{
+    using System.Reflection;
+
+    static class Dialog
+    {
+        public static T Ctl<T>(WifiDialogue d, string name)
+        {
+            return (T)typeof(WifiDialogue).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
+        }
+    }
+}

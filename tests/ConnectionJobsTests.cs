@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WL800_Loader.Tests
+{
+    public class ConnectionJobsTests
+    {
+        [Fact]
+        public void Usb_device_appears_shows_info_and_the_tabs_fill()
+        {
+            using (DeviceProcess dev = new DeviceProcess())
+            using (App app = new App("NO_WIFI:1"))
+            {
+                Assert.True(Pump.Until(() => app.Get<ComboBox>("cbx_comm_mode").SelectedIndex == 2));
+                Assert.True(Pump.Until(() => app.Get<Label>("lb_d_sn").Text == "SN: 100200"));
+                Assert.StartsWith("WLANP-100 v2.05", app.Get<Label>("lb_d_dev").Text);
+                Assert.True(Pump.Until(() => app.Get<TextBox>("tb_ip").Text == "127.0.0.1"));
+                Assert.Contains("tp_ip", app.Tabs);
+                Assert.Empty(app.Messages);
+            }
+        }
+    
+        /// <summary>
+        /// Direct connect to the stand-in over TCP, as the user does it, until the settings are read.
+        /// </summary>
+        static void DirectConnect(App app, DeviceProcess dev)
+        {
+            app.Click("btn_direct_conn");
+            WifiDialogue d = app.Get<WifiDialogue>("wfd");
+            Dialog.Ctl<TextBox>(d, "tb_ip").Text = "127.0.0.1";
+            Dialog.Ctl<Button>(d, "btn_ok").PerformClick();
+            Assert.True(Pump.Until(() => d.IsDisposed && app.C.MyIpIf.ready));
+            Assert.True(Pump.Until(() => app.Get<TextBox>("tb_ip").Text == "127.0.0.1" && app.Get<Button>("btn_save").Enabled));
+        }
+
+        [Fact]
+        public void Direct_connect_reads_info_and_settings_saves_the_address_and_disconnects()
+        {
+            using (DeviceProcess dev = new DeviceProcess("--no-usb-device"))
+            using (App app = new App("NO_WIFI:1", "PORT:" + dev.Port, "IP_ADDR_DIRECT:"))
+            {
+                DirectConnect(app, dev);
+                Assert.True(Pump.Until(() => app.Get<Label>("lb_d_sn").Text == "SN: 100200"));
+                Assert.Equal("Offline", app.Get<Label>("lb_d_online").Text);
+                Assert.Contains("IP_ADDR_DIRECT:127.0.0.1", File.ReadAllLines(Path.Combine(Application.StartupPath, "settings_local.ini")));
+
+                app.Click("btn_wifi_return_to_home");
+                Assert.True(Pump.Until(() => !app.C.MyIpIf.connected, 8000));
+                Assert.Empty(app.Messages);
+            }
+        }
+    
+        static string ConnectedSsid(App app)
+        {
+            return app.C.client.Interfaces[0].GetAvailableNetworkList(0)
+                .Where(n => (n.flags & NativeWifi.Wlan.WlanAvailableNetworkFlags.Connected) != 0)
+                .Select(n => CoreFunc.GetStringForSSID(n.dot11Ssid)).Single();
+        }
+
+        [Fact]
+        public void Wifi_scan_joins_the_device_access_point_and_returns_home()
+        {
+            Environment.SetEnvironmentVariable("WLAN_SSIDS", "Home,Lanlenix-WL800-0001");
+            try
+            {
+                using (DeviceProcess dev = new DeviceProcess("--no-usb-device"))
+                using (App app = new App("PORT:" + dev.Port, "IP_ADDR_AP:127.0.0.1"))
+                {
+                    app.Click("btn_wifiScan");
+                    WifiDialogue d = app.Get<WifiDialogue>("wfd");
+                    ListBox list = Dialog.Ctl<ListBox>(d, "lbx_list");
+                    Assert.True(Pump.Until(() => list.Items.Count == 1));
+                    Assert.Equal("Lanlenix-WL800-0001", list.Items[0]);
+                    Dialog.Ctl<Button>(d, "btn_cancel").PerformClick();
+                    Assert.True(d.IsDisposed && app.Get<Button>("btn_wifiScan").Enabled);
+                    Assert.Equal("Home", ConnectedSsid(app));
+
+                    app.Click("btn_wifiScan");
+                    d = app.Get<WifiDialogue>("wfd");
+                    list = Dialog.Ctl<ListBox>(d, "lbx_list");
+                    Assert.True(Pump.Until(() => list.Items.Count == 1));
+                    Dialog.Ctl<Button>(d, "btn_ok").PerformClick();
+                    Assert.True(Pump.Until(() => d.IsDisposed && app.C.MyIpIf.ready, 20000));
+                    Assert.Equal("Lanlenix-WL800-0001", ConnectedSsid(app));
+                    Assert.True(Pump.Until(() => app.Get<Label>("lb_d_sn").Text == "SN: 100200"));
+
+                    app.Click("btn_wifi_return_to_home");
+                    Assert.True(Pump.Until(() => ConnectedSsid(app) == "Home", 8000));
+                    Assert.False(app.C.MyIpIf.connected);
+                    Assert.Empty(app.Messages);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WLAN_SSIDS", null);
+            }
+        }
+    }
+}
