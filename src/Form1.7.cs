@@ -761,7 +761,7 @@ namespace WL800_Loader
                                 // Only rows of exactly 16 hex characters are kept, and anything
                                 // beyond info_fil_cnt_max is dropped. Empty slots are then padded
                                 // with the unused FFFFFFFF marker.
-                                if (line.Length == 16)
+                                if (line.Length == 16 && line.All(Uri.IsHexDigit))
                                 {
                                     if (flt_items.Count < info_fil_cnt_max)
                                     {

@@ -27,7 +27,7 @@ namespace WL800_Loader.Tests
         /// <summary>
         /// Direct connect to the stand-in over TCP, as the user does it, until the settings are read.
         /// </summary>
-        static void DirectConnect(App app, DeviceProcess dev)
+        internal static void DirectConnect(App app, DeviceProcess dev)
         {
             app.Click("btn_direct_conn");
             WifiDialogue d = app.Get<WifiDialogue>("wfd");

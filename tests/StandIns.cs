@@ -77,6 +77,10 @@ namespace WL800_Loader.Tests
     {
         public readonly Form1 Form;
         public readonly List<string> Messages = new List<string>();
+        /// <summary>
+        /// The file name the next open or save dialog is answered with.
+        /// </summary>
+        public string NextFile;
         readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
         static string SettingsPath { get { return Path.Combine(Application.StartupPath, "settings_local.ini"); } }
 
@@ -87,6 +91,14 @@ namespace WL800_Loader.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
+                    FieldInfo owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (owner != null && owner.GetValue(f) is FileDialog fd && NextFile != null)
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fd)).Text = NextFile;
+                        NextFile = null;
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fd, new object[] { null, EventArgs.Empty });
+                        continue;
+                    }
                     FieldInfo t = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (t == null) continue;
                     Messages.Add((string)t.GetValue(f));
@@ -110,9 +122,30 @@ namespace WL800_Loader.Tests
             typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(Form, v);
         }
 
+        public object Call(string method, params object[] args)
+        {
+            return typeof(Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(Form, args);
+        }
+
+        /// <summary>
+        /// True once no write, command or factory transfer is running or waiting.
+        /// </summary>
+        public bool Idle { get { return (bool)Call("ComStateIDLE") && Get<object>("gc_comstate").ToString() == "IDLE"; } }
+
         public CoreFunc C { get { return Get<CoreFunc>("c"); } }
 
-        public void Click(string button) { Get<Button>(button).PerformClick(); }
+        /// <summary>
+        /// Presses a button once it is enabled, as a user would.
+        /// </summary>
+        public void Click(string button)
+        {
+            Button b = Get<Button>(button);
+            for (Control p = b.Parent; p != null; p = p.Parent)
+                if (p is TabPage tp && tp.Parent is TabControl tc)
+                    tc.SelectedTab = tp;
+            Pump.Until(() => b.Enabled && b.Visible, 10000);
+            b.PerformClick();
+        }
 
         public string[] Tabs { get { return Get<TabControl>("tc_main").TabPages.Cast<TabPage>().Select(t => t.Name).ToArray(); } }
 
