@@ -11,7 +11,7 @@ namespace WL800_Loader.Tests
     {
         static App Connected(DeviceProcess dev, bool usb = false)
         {
-            App app = new App("NO_WIFI:1", "PORT:" + dev.Port);
+            App app = new App("NO_WIFI:1", "PORT:" + dev.Port, "SHOW_CMS_TAB:1");
             if (usb)
                 Assert.True(Pump.Until(() => app.Get<ComboBox>("cbx_comm_mode").SelectedIndex == 2));
             else
@@ -77,6 +77,116 @@ namespace WL800_Loader.Tests
                 ChangeAndWrite(app);
                 Assert.Empty(app.Messages);
             }
+        }
+    
+        [Fact]
+        public void Wifi_list_operation_mode_pc_password_and_default_names()
+        {
+            using (DeviceProcess dev = new DeviceProcess("--no-usb-device"))
+            using (App app = Connected(dev))
+            {
+                ListBox scan = app.Get<ListBox>("lbx_wifi_scan");
+                Assert.Equal(3, scan.Items.Count);
+                scan.SelectedIndex = 2;
+                app.Call("lbx_wifi_scan_MouseDoubleClick", scan, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                Assert.Equal("Guest", app.Get<TextBox>("tb_wifi_ssid").Text);
+                Assert.Equal("Open", app.Get<ComboBox>("cbx_wifi_auth").SelectedItem);
+
+                ComboBox cp = app.Get<ComboBox>("cbx_cp_type");
+                cp.SelectedIndex = 1;
+                Assert.True(app.Get<Panel>("pnl_dsc_settings").Enabled);
+                Assert.False(app.Get<Panel>("pnl_pdx_settings").Enabled);
+                cp.SelectedIndex = 2;
+                Assert.True(app.Get<Panel>("pnl_pdx_settings").Enabled);
+                app.Get<TextBox>("tb_pdx_pc_pass").Text = "1234";
+                app.Click("btn_pdx_check_pc_pass");
+                Assert.Equal("Checking PC password, it may take about 1 min..", app.Get<Label>("lb_pdx_pc_pass_check").Text);
+                Assert.True(Pump.Until(() => app.Get<Label>("lb_pdx_pc_pass_check").Text == "PC password is OK"));
+
+                ParamPair zone2 = (ParamPair)app.Get<List<object>>("z_names")[1];
+                zone2.chb_InUse.Checked = true;
+                zone2.tb_Name.Text = "Garage";
+                app.Click("btn_dafault_names");
+                Assert.Equal("Zone 02", zone2.tb_Name.Text);
+                Assert.Empty(app.Messages);
+            }
+        }
+
+        [Fact]
+        public void Register_on_server_and_factory_reset()
+        {
+            using (DeviceProcess dev = new DeviceProcess("--no-usb-device"))
+            using (App app = Connected(dev))
+            {
+                Assert.Equal("Offline", app.Get<Label>("lb_d_online").Text);
+                app.Click("btn_as_register");
+                Assert.True(Pump.Until(() => app.Get<Label>("lb_d_online").Text == "Online"));
+
+                app.Get<TextBox>("tb_r_ch1_addr").Text = "changed.local";
+                WriteThenReadBack(app, () => app.Get<TextBox>("tb_r_ch1_addr").Text == "changed.local");
+                app.Click("btn_set_default");
+                WifiDialogue d = app.Get<WifiDialogue>("wfd");
+                Dialog.Ctl<Button>(d, "btn_retry").PerformClick();
+                Assert.True(d.IsDisposed);
+                Assert.True(Pump.Until(() => app.Get<TextBox>("tb_r_ch1_addr").Text == "receiver.local"));
+                Assert.Empty(app.Messages);
+            }
+        }
+
+        [Fact]
+        public void Template_saved_loads_back_and_a_corrupted_one_is_refused()
+        {
+            string tpl = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".tpl");
+            using (DeviceProcess dev = new DeviceProcess("--no-usb-device"))
+            using (App app = Connected(dev))
+            {
+                app.NextFile = tpl;
+                app.Click("btn_tpl_save");
+                Assert.True(Pump.Until(() => File.Exists(tpl)));
+                app.Get<TextBox>("tb_r_ch1_addr").Text = "other.local";
+                app.NextFile = tpl;
+                app.Click("btn_tpl_load");
+                Assert.True(Pump.Until(() => app.Get<TextBox>("tb_r_ch1_addr").Text == "receiver.local"));
+                Assert.Empty(app.Messages);
+
+                File.WriteAllBytes(tpl, new byte[] { 9, 0, 0, 0, 1, 0, 2 });
+                app.NextFile = tpl;
+                app.Click("btn_tpl_load");
+                Assert.True(Pump.Until(() => app.Messages.Count == 1));
+                Assert.Equal("Template file corrupted!", app.Messages[0]);
+            }
+            File.Delete(tpl);
+        }
+
+        [Fact]
+        public void Cid_filter_clear_import_export_and_write()
+        {
+            string imp = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt"), exp = imp + ".exp.txt";
+            File.WriteAllLines(imp, new[] { "// rows", "Filter:My filter", "400 XX XXX > 401 XX XXX", "40G XX XXX > 401 XX XXX", "1300 XX XXX > 130 XX XXX" });
+            using (DeviceProcess dev = new DeviceProcess("--no-usb-device"))
+            using (App app = Connected(dev))
+            {
+                Label lb = app.Get<Label>("lb_cid_f");
+                Assert.Equal("Not in use", lb.Text);
+                app.Click("btn_cid_f_clr");
+                Assert.Equal("Not in use", lb.Text);
+                app.NextFile = imp;
+                app.Click("btn_cid_f_imp");
+                Assert.True(Pump.Until(() => lb.Text == "My filter (1/8)"));
+                app.NextFile = exp;
+                app.Click("btn_cid_f_exp");
+                Assert.True(Pump.Until(() => File.Exists(exp) && File.ReadAllText(exp).Contains("400 XX XXX > 401 XX XXX")));
+                Assert.Contains("Filter:My filter", File.ReadAllLines(exp));
+
+                app.Click("btn_save");
+                Assert.True(Pump.Until(() => app.Idle && app.Get<ProgressBar>("pb_rw").Value == 100 && app.Get<Button>("btn_rd").Enabled));
+                lb.Text = "";
+                app.Click("btn_rd");
+                Assert.True(Pump.Until(() => lb.Text == "My filter (1/8)"));
+                Assert.Empty(app.Messages);
+            }
+            File.Delete(imp);
+            File.Delete(exp);
         }
     }
 }

@@ -13,11 +13,18 @@ namespace WL800_Loader.Tests
     /// </summary>
     sealed class DeviceProcess : IDisposable
     {
-        public readonly int Port = FreePort(), UsbPort = FreePort();
+        public readonly int Port, UsbPort;
         readonly Process p;
 
         public DeviceProcess(string args = "")
         {
+            TcpListener a = new TcpListener(IPAddress.Loopback, 0), b = new TcpListener(IPAddress.Loopback, 0);
+            a.Start();
+            b.Start();
+            Port = ((IPEndPoint)a.LocalEndpoint).Port;
+            UsbPort = ((IPEndPoint)b.LocalEndpoint).Port;
+            a.Stop();
+            b.Stop();
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Device/bin/Debug/net48/Device.exe"));
             p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + Port + " --usb " + UsbPort + " " + args)
             {
@@ -26,15 +33,6 @@ namespace WL800_Loader.Tests
             });
             p.StandardOutput.ReadLine();
             Environment.SetEnvironmentVariable("USB_HID_HOST", "127.0.0.1:" + UsbPort);
-        }
-
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         public void Dispose()
@@ -152,8 +150,15 @@ namespace WL800_Loader.Tests
         public void Dispose()
         {
             closer.Stop();
+            CoreFunc c = C;
+            System.ComponentModel.IContainer parts = Get<System.ComponentModel.IContainer>("components");
             Form.Close();
             Form.Dispose();
+            parts.Dispose();
+            // The program ends with its window; here the next test goes on in the same process.
+            c.gc_usb_wlanp.Dispose();
+            c.gc_usb_lan800.Dispose();
+            c.gc_usb_h64.Dispose();
             Pump.Until(() => false, 200);
             File.Delete(SettingsPath);
         }

@@ -264,6 +264,8 @@ namespace IPControl
 					sslStream.Flush();
 					sslStream.Dispose();
 				}
+				stream = null;
+				sslStream = null;
 
 				client = new TcpClient();   //zalozime noveho TCP klienta
                 // SendTimeout only bounds synchronous writes in Send. It does not limit how long
@@ -360,13 +362,15 @@ namespace IPControl
 
         /// <summary>
         /// TcpClient.Connected reflects the socket state as of its last I/O operation. A peer that
-        /// vanished without closing still reads as connected until a read or write fails.
+        /// vanished without closing still reads as connected until a read or write fails. The
+        /// link counts as connected only once the connect callback has set up the stream that
+        /// Send writes to; before that, a send would be dropped.
         /// </summary>
         public bool Connected()//vraci, jestli je socket v online
         {
             if (client != null)  //pokud je instance TCP Socketku
             {
-                return client.Connected; //vratime property connected
+                return client.Connected && (SSL ? (object)sslStream : stream) != null; //vratime property connected
             }
             return false;  //TCP Socketka je null, pak neni nic connected
         }
