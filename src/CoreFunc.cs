@@ -319,9 +319,10 @@ namespace WL800_Loader
             {
                 System.IO.Directory.CreateDirectory(p + "\\logs\\module");
                 FileStream fs = new FileStream(p + "\\logs\\module\\M_" + DateTime.Now.ToString("yy-MM-dd-HH-mm-ss") + "_log.txt", FileMode.Create);
-                // No AutoFlush here. Module log text reaches the disk only when the writer is
-                // flushed or closed.
+                // AutoFlush, as for the program log, so each module log line reaches the disk at
+                // once.
                 module_log_writer = new StreamWriter(fs);
+                module_log_writer.AutoFlush = true;
             }
         }
 

@@ -466,8 +466,8 @@ namespace WL800_Loader
 
         /// <summary>
         /// Converts "12,3" to tenths of a volt as two hex digits: 12*10+3 = 123, sent as "7B". A
-        /// result above 255 wraps because of the byte cast. Returns null on bad input, so the
-        /// caller would send the command without a value.
+        /// result above 255 wraps because of the byte cast. Returns null on bad input, and the
+        /// caller then sends nothing.
         /// </summary>
         private string voltage_calibration_cmd_append(string input)
         {
@@ -496,22 +496,28 @@ namespace WL800_Loader
         private void btn_tst_vltcal_Click(object sender, EventArgs e)
         {
             string cmd = "0600 0003 0000 ";
-            cmd += voltage_calibration_cmd_append(tb_tst_vltcal.Text);
-            SendCmd(cmd);
+            string val = voltage_calibration_cmd_append(tb_tst_vltcal.Text);
+            if (val == null)
+                return;
+            SendCmd(cmd + val);
         }
 
         private void btn_tst_vltcal1_Click(object sender, EventArgs e)
         {
             string cmd = "0600 0003 0001 ";
-            cmd += voltage_calibration_cmd_append(tb_tst_vltcal1.Text);
-            SendCmd(cmd);
+            string val = voltage_calibration_cmd_append(tb_tst_vltcal1.Text);
+            if (val == null)
+                return;
+            SendCmd(cmd + val);
         }
 
         private void btn_tst_vltcal2_Click(object sender, EventArgs e)
         {
             string cmd = "0600 0003 0002 ";
-            cmd += voltage_calibration_cmd_append(tb_tst_vltcal2.Text);
-            SendCmd(cmd);
+            string val = voltage_calibration_cmd_append(tb_tst_vltcal2.Text);
+            if (val == null)
+                return;
+            SendCmd(cmd + val);
         }
 
         #endregion

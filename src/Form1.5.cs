@@ -665,6 +665,8 @@ namespace WL800_Loader
                                         for (int j = 0; j < logs.Length; j++)
                                         {
                                             module_log_str.Add(t_str + logs[j]);
+                                            if (c.gc_save_module_log)
+                                                c.module_log_writer.WriteLine(t_str + logs[j]);
                                         }
                                     }
                                 }
@@ -678,8 +680,8 @@ namespace WL800_Loader
                             module_log_str.Add(t_str);
                         }
                         // The file copy ignores the display checkboxes and pause, so it gets every
-                        // decoded record.
-                        if(c.gc_save_module_log)
+                        // decoded record; debug records went to it above as their decoded lines.
+                        if(c.gc_save_module_log && tt.type != 0x06)
                         {
                             c.module_log_writer.WriteLine(t_str);
                         }

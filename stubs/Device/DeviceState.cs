@@ -223,6 +223,7 @@ namespace DeviceStandIn
                 case 0x000A:
                     modemOn = Val(c) == 2;
                     LogText(modemOn ? "Modem power on" : "Modem power off");
+                    Flags();
                     if (modemOn) AtExchange("AT+GMR");
                     break;
                 case 0x000B:
@@ -230,6 +231,20 @@ namespace DeviceStandIn
                     AtExchange(Encoding.ASCII.GetString(b, 1, b.Length - 1));
                     break;
             }
+        }
+
+        /// <summary>
+        /// The flags record: power (on, enabled, modem powered 0x04, modem running 0x08), control
+        /// (0x2000 modem update mode while the modem is off), status and Wi-Fi signal.
+        /// </summary>
+        void Flags()
+        {
+            byte[] flags = new byte[16];
+            flags[0] = (byte)(modemOn ? 0x0F : 0x03);
+            flags[3] = (byte)(modemOn ? 0 : 0x20);
+            flags[4] = 0x0B;
+            flags[15] = 70;
+            Log(0x03, flags);
         }
 
         void AtExchange(string at)
@@ -256,14 +271,7 @@ namespace DeviceStandIn
                     pcPassStatus = (byte)(BitConverter.ToUInt16(p, 0).ToString("X4") == PanelPass.PadLeft(4, '0') ? 1 : 2);
                 }
                 if (modemOn && ModemSilent) Log(0x44, Encoding.ASCII.GetBytes("AT"));
-                if (now.Second % 5 == 0)
-                {
-                    byte[] flags = new byte[16];
-                    flags[0] = 3;
-                    flags[4] = 0x0B;
-                    flags[15] = 70;
-                    Log(0x03, flags);
-                }
+                if (now.Second % 5 == 0) Flags();
             }
         }
     }
