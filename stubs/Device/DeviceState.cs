@@ -224,7 +224,8 @@ namespace DeviceStandIn
                     modemOn = Val(c) == 2;
                     LogText(modemOn ? "Modem power on" : "Modem power off");
                     Flags();
-                    if (modemOn) AtExchange("AT+GMR");
+                    if (modemOn) AtExchange("AT");
+                    if (modemOn && !ModemSilent) AtExchange("AT+GMR");
                     break;
                 case 0x000B:
                     byte[] b = c.getBytes();
