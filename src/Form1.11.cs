@@ -229,10 +229,12 @@ namespace WL800_Loader
         {
             string js = DbRequest("lydrasciai", null);
             if (js == null) return;
+            // Orders checked before stay checked after the refresh.
+            List<string> was = WL_lydrasciai == null ? new List<string>() : chbl_test_auto_uzsakymai.CheckedIndices.Cast<int>().Select(i => WL_lydrasciai.gamPlamList[i].lydNr).ToList();
             WL_lydrasciai = JsonConvert.DeserializeObject<Lydrasciai>(js);
             chbl_test_auto_uzsakymai.Items.Clear();
             foreach (Lydrastis l in WL_lydrasciai.gamPlamList)
-                chbl_test_auto_uzsakymai.Items.Add(l.lydNr + " " + l.gamName + " " + l.uzsakovas + " (" + l.likesKiekis + "/" + l.lydkiekis + ")");
+                chbl_test_auto_uzsakymai.Items.Add(l.lydNr + " " + l.gamName + " " + l.uzsakovas + " (" + l.likesKiekis + "/" + l.lydkiekis + ")", was.Contains(l.lydNr));
         }
 
         private Operatorius ChosenOperator()

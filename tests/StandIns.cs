@@ -42,6 +42,40 @@ namespace WL800_Loader.Tests
         }
     }
 
+    /// <summary>
+    /// Starts the production server stand-in (stubs/ProdServer) on a free loopback port and
+    /// keeps what it prints.
+    /// </summary>
+    sealed class ProdServerProcess : IDisposable
+    {
+        public readonly int Port;
+        public readonly System.Collections.Generic.List<string> Lines = new System.Collections.Generic.List<string>();
+        readonly Process p;
+
+        public ProdServerProcess()
+        {
+            TcpListener a = new TcpListener(IPAddress.Loopback, 0);
+            a.Start();
+            Port = ((IPEndPoint)a.LocalEndpoint).Port;
+            a.Stop();
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/ProdServer/bin/Debug/net48/ProdServer.exe"));
+            p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + Port) { UseShellExecute = false, RedirectStandardOutput = true });
+            p.StandardOutput.ReadLine();
+            new Thread(() =>
+            {
+                string l;
+                while ((l = p.StandardOutput.ReadLine()) != null)
+                    lock (Lines) Lines.Add(l);
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            if (!p.HasExited) p.Kill();
+            p.WaitForExit();
+        }
+    }
+
     static class Pump
     {
         /// <summary>
@@ -85,6 +119,11 @@ namespace WL800_Loader.Tests
         public App(params string[] settings)
         {
             File.WriteAllLines(SettingsPath, settings);
+            // The files the program reads beside itself: test templates and the label tool.
+            foreach (string tpl in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "test_*.tpl"))
+                File.Copy(tpl, Path.Combine(Application.StartupPath, Path.GetFileName(tpl)), true);
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "gvs"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/gvs/gvsprintc.exe"), Path.Combine(Application.StartupPath, "gvs", "gvsprintc.exe"), true);
             closer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
