@@ -19,7 +19,7 @@ namespace WL800_Loader.Tests
         [Fact]
         public void Module_log_shows_and_saves_records_and_the_log_tools_work()
         {
-            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/bin"));
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/path"));
             Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             DateTime start = DateTime.Now.AddSeconds(-1);
             using (DeviceProcess dev = new DeviceProcess("--no-usb-device"))
