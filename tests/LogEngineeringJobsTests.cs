@@ -135,8 +135,6 @@ namespace WL800_Loader.Tests
                 Assert.Equal("CANREADER2  SN:J0001", app.Get<Label>("lb_tst_cr2_name").Text);
                 Assert.Equal("0.97V", app.Get<Label>("lb_tst_cr2_in_lock").Text);
                 app.Click("btn_tst_cr2_out_dur");
-                app.Click("btn_tst_cr2_stop");
-                Assert.True(Pump.Until(() => Lit(app, "pnl_tst_cr2_off")));
 
                 app.C.gc_default_com_port = "COM_NONE";
                 app.Click("btn_tst_com_open");

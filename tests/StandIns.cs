@@ -118,6 +118,9 @@ namespace WL800_Loader.Tests
 
         public App(params string[] settings)
         {
+            // The runner holds pool threads on a small machine; the program's web requests
+            // need free ones to finish.
+            System.Threading.ThreadPool.SetMinThreads(16, 16);
             File.WriteAllLines(SettingsPath, settings);
             // The files the program reads beside itself: test templates and the label tool.
             foreach (string tpl in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "test_*.tpl"))

@@ -8,12 +8,29 @@
 //   --no-usb-device / --no-jig   nothing of that kind plugged in
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 
 namespace DeviceStandIn
 {
     static class Program
     {
+        // Accepts connections on 127.0.0.1:port, each served by session on a thread of its own.
+        public static void Listen(int port, Action<TcpClient> session)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    TcpClient c = listener.AcceptTcpClient();
+                    new Thread(() => session(c)) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
         static void Main(string[] args)
         {
             DeviceState dev = new DeviceState();

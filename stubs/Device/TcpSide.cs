@@ -14,26 +14,15 @@ namespace DeviceStandIn
     class TcpSide
     {
         readonly DeviceState dev;
-        readonly TcpListener listener;
+        readonly int port;
 
         public TcpSide(DeviceState dev, int port)
         {
             this.dev = dev;
-            listener = new TcpListener(IPAddress.Loopback, port);
+            this.port = port;
         }
 
-        public void Start()
-        {
-            listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient c = listener.AcceptTcpClient();
-                    new Thread(() => Session(c)) { IsBackground = true }.Start();
-                }
-            }) { IsBackground = true }.Start();
-        }
+        public void Start() { Program.Listen(port, Session); }
 
         void Session(TcpClient client)
         {

@@ -20,7 +20,7 @@ namespace DeviceStandIn
     {
         public const ushort DevVid = 0x6B72, DevPid = 0x4851, JigVid = 0x4B52, JigPid = 0x4352;
         readonly DeviceState dev;
-        readonly TcpListener listener;
+        readonly int port;
         public bool Plugged = true, JigPlugged = true;
         public float JigVolts = 13.0f;
         bool jigOn;
@@ -28,21 +28,10 @@ namespace DeviceStandIn
         public UsbSide(DeviceState dev, int port)
         {
             this.dev = dev;
-            listener = new TcpListener(IPAddress.Loopback, port);
+            this.port = port;
         }
 
-        public void Start()
-        {
-            listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient c = listener.AcceptTcpClient();
-                    new Thread(() => Session(c)) { IsBackground = true }.Start();
-                }
-            }) { IsBackground = true }.Start();
-        }
+        public void Start() { Program.Listen(port, Session); }
 
         static byte[] Read(NetworkStream s, int n)
         {

@@ -57,6 +57,7 @@ namespace ProdServerStandIn
                 byte[] b = Encoding.UTF8.GetBytes(answer);
                 c.Response.StatusCode = code;
                 c.Response.ContentType = code == 200 && answer.StartsWith("{") ? "application/json" : "text/plain";
+                c.Response.ContentLength64 = b.Length;
                 c.Response.OutputStream.Write(b, 0, b.Length);
                 c.Response.Close();
             }
