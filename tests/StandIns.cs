@@ -114,13 +114,14 @@ namespace WL800_Loader.Tests
         /// </summary>
         public string NextFile;
         readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+        // Under Mono the window puts its synchronization context on every thread that touches
+        // it, pool threads too (the program's modem timer does), and Mono's web requests then
+        // wait on a thread that never takes them up; the program itself uses no such context.
+        static App() { WindowsFormsSynchronizationContext.AutoInstall = false; }
         static string SettingsPath { get { return Path.Combine(Application.StartupPath, "settings_local.ini"); } }
 
         public App(params string[] settings)
         {
-            // The runner holds pool threads on a small machine; the program's web requests
-            // need free ones to finish.
-            System.Threading.ThreadPool.SetMinThreads(16, 16);
             File.WriteAllLines(SettingsPath, settings);
             // The files the program reads beside itself: test templates and the label tool.
             foreach (string tpl in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "test_*.tpl"))
