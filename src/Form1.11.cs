@@ -170,14 +170,18 @@ namespace WL800_Loader
             }
         }
 
+        private string InfoVersion()
+        {
+            return info_v[0].ToString() + "." + info_v[1].ToString("D2");
+        }
+
         /// <summary>
         /// Prints the label of the tested device: name, SN, version and production date.
         /// </summary>
         private string SpauzdintiLipduka()
         {
-            string ver = info_v[0].ToString() + "." + info_v[1].ToString("D2");
             string date = info_prod_date[0].ToString() + "." + info_prod_date[1].ToString() + "." + info_prod_date[2].ToString();
-            return Run(c.gc_gvs_exe_path, "\"" + info_name + "\" \"" + info_sn + "\" \"" + ver + "\" \"" + date + "\"");
+            return Run(c.gc_gvs_exe_path, "\"" + info_name + "\" \"" + info_sn + "\" \"" + InfoVersion() + "\" \"" + date + "\"");
         }
 
         #region production server
@@ -260,7 +264,7 @@ namespace WL800_Loader
         private void InsertHistory()
         {
             Operatorius o = ChosenOperator();
-            DbRequest("history", new { sn = info_sn, gamName = info_name, version = info_v[0] + "." + info_v[1].ToString("D2"), tstNr = o?.tstNr ?? 0, darb = o?.darb, result = rtb_test_auto.Text });
+            DbRequest("history", new { sn = info_sn, gamName = info_name, version = InfoVersion(), tstNr = o?.tstNr ?? 0, darb = o?.darb, result = rtb_test_auto.Text });
         }
 
         #endregion

@@ -15,7 +15,7 @@ namespace WL800_Loader
         /// </summary>
         private TestStep CmdStep(string text, string cmd, Func<bool> ok)
         {
-            TestStep s = new TestStep(text, () => ok(), () => { if (ComStateIDLE()) SendCmd(cmd); return 0; }, null, null, 1, c.gc_test_mode_so_to, 0, 0);
+            TestStep s = new TestStep(text, ok, () => { if (ComStateIDLE()) SendCmd(cmd); return 0; }, null, null, 1, c.gc_test_mode_so_to, 0, 0);
             s.RetryCount = 4;
             return s;
         }
@@ -25,7 +25,7 @@ namespace WL800_Loader
         /// </summary>
         private TestStep AskStep(string text, string question, string cmd, Func<bool> ok, bool led)
         {
-            return new TestStep(text, () => ok(), () =>
+            return new TestStep(text, ok, () =>
             {
                 ledon = ledoff = mygtfail = false;
                 if (cmd != null && ComStateIDLE()) SendCmd(cmd);

@@ -493,31 +493,29 @@ namespace WL800_Loader
             return val.ToString("X2");
         }
 
+        /// <summary>
+        /// Sends a calibration command with the typed voltage; a badly typed one sends nothing.
+        /// </summary>
+        private void SendVoltageCalibration(string cmd, string input)
+        {
+            string val = voltage_calibration_cmd_append(input);
+            if (val != null)
+                SendCmd(cmd + val);
+        }
+
         private void btn_tst_vltcal_Click(object sender, EventArgs e)
         {
-            string cmd = "0600 0003 0000 ";
-            string val = voltage_calibration_cmd_append(tb_tst_vltcal.Text);
-            if (val == null)
-                return;
-            SendCmd(cmd + val);
+            SendVoltageCalibration("0600 0003 0000 ", tb_tst_vltcal.Text);
         }
 
         private void btn_tst_vltcal1_Click(object sender, EventArgs e)
         {
-            string cmd = "0600 0003 0001 ";
-            string val = voltage_calibration_cmd_append(tb_tst_vltcal1.Text);
-            if (val == null)
-                return;
-            SendCmd(cmd + val);
+            SendVoltageCalibration("0600 0003 0001 ", tb_tst_vltcal1.Text);
         }
 
         private void btn_tst_vltcal2_Click(object sender, EventArgs e)
         {
-            string cmd = "0600 0003 0002 ";
-            string val = voltage_calibration_cmd_append(tb_tst_vltcal2.Text);
-            if (val == null)
-                return;
-            SendCmd(cmd + val);
+            SendVoltageCalibration("0600 0003 0002 ", tb_tst_vltcal2.Text);
         }
 
         #endregion

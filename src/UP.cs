@@ -91,6 +91,10 @@ namespace WL800_Loader
             return getFields(buf, offset + 2, len - 3);
         }
 
+        /// <summary>
+        /// The records of buf[offset..offset+len) in order; a zero length or a record that runs
+        /// past the end stops the walk.
+        /// </summary>
         public static List<u_pack> getFields(byte[] buf, int offset, int len)
         {
             List<u_pack> r = new List<u_pack>();

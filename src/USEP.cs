@@ -39,20 +39,12 @@ namespace WL800_Loader
         static List<usep_field> Parse(byte[] d, int start, int end)
         {
             List<usep_field> r = new List<usep_field>();
-            for (int i = start; i + 4 <= end; )
+            foreach (u_pack p in UP.getFields(d, start, end - start))
             {
-                int len = BitConverter.ToUInt16(d, i);
-                if (len < 2 || i + 2 + len > end) break;
-                ushort t = BitConverter.ToUInt16(d, i + 2);
-                if ((t & CONTAINER) != 0)
-                    r.Add(new usep_field((ushort)(t & ~CONTAINER), false, true, false, Parse(d, i + 4, i + 2 + len).Cast<object>().ToList()));
+                if ((p.type & CONTAINER) != 0)
+                    r.Add(new usep_field((ushort)(p.type & ~CONTAINER), false, true, false, Parse(p.data, 0, p.data.Length).Cast<object>().ToList()));
                 else
-                {
-                    byte[] v = new byte[len - 2];
-                    Array.Copy(d, i + 4, v, 0, v.Length);
-                    r.Add(new usep_field(t, false, false, false, new List<object>() { v }));
-                }
-                i += 2 + len;
+                    r.Add(new usep_field(p.type, false, false, false, new List<object>() { p.data }));
             }
             return r;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace WL800_Loader
 {
@@ -31,19 +32,8 @@ namespace WL800_Loader
         /// </summary>
         public static byte[] Extract(byte[] data, int type)
         {
-            for (int i = 0; i + 4 <= data.Length; )
-            {
-                int len = BitConverter.ToUInt16(data, i);
-                if (len < 2 || i + 2 + len > data.Length) break;
-                if ((BitConverter.ToUInt16(data, i + 2) & ~USEP.CONTAINER) == type)
-                {
-                    byte[] v = new byte[len - 2];
-                    Array.Copy(data, i + 4, v, 0, v.Length);
-                    return v;
-                }
-                i += 2 + len;
-            }
-            return null;
+            u_pack f = UP.getFields(data, 0, data.Length).FirstOrDefault(p => (p.type & ~USEP.CONTAINER) == type);
+            return f == null ? null : f.data;
         }
 
         /// <summary>
