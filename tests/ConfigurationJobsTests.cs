@@ -106,6 +106,8 @@ namespace WL800_Loader.Tests
                 ParamPair zone2 = (ParamPair)app.Get<List<object>>("z_names")[1];
                 zone2.chb_InUse.Checked = true;
                 zone2.tb_Name.Text = "Garage";
+                WriteThenReadBack(app, () => zone2.tb_Name.Text == "Garage");
+                Assert.Empty(app.Messages);
                 app.Click("btn_dafault_names");
                 Assert.Equal("Zone 02", zone2.tb_Name.Text);
                 Assert.Empty(app.Messages);
