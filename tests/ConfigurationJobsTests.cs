@@ -20,10 +20,11 @@ namespace WL800_Loader.Tests
             return app;
         }
 
-        static void WriteThenReadBack(App app, Func<bool> changed)
+        static void WriteThenReadBack(App app, Func<bool> changed, Action changeBeforeRead = null)
         {
             app.Click("btn_save");
             Assert.True(Pump.Until(() => app.Idle && app.Get<ProgressBar>("pb_rw").Value == 100 && app.Get<Button>("btn_rd").Enabled));
+            changeBeforeRead?.Invoke();
             app.Get<TextBox>("tb_r_ch1_addr").Text = "";
             app.Click("btn_rd");
             Assert.True(Pump.Until(() => app.Get<TextBox>("tb_r_ch1_addr").Text != "" && app.Idle));
@@ -110,6 +111,30 @@ namespace WL800_Loader.Tests
                 Assert.Empty(app.Messages);
                 app.Click("btn_dafault_names");
                 Assert.Equal("Zone 02", zone2.tb_Name.Text);
+                Assert.Empty(app.Messages);
+            }
+        }
+
+        [Fact]
+        public void Input_cid_event_chosen_from_the_list_is_written_and_read_back()
+        {
+            using (DeviceProcess dev = new DeviceProcess("--no-usb-device"))
+            using (App app = Connected(dev))
+            {
+                app.Get<ComboBox>("cbx_cp_type").SelectedIndex = 3;
+                InputsPnl in1 = (InputsPnl)app.Get<List<object>>("InputsPanels")[0];
+                Func<string, object> ctl = n => typeof(InputsPnl).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(in1);
+                ComboBox cid = (ComboBox)ctl("cbx_cid"), group = (ComboBox)ctl("cbx_g"), zone = (ComboBox)ctl("cbx_z");
+                CheckBox custom = (CheckBox)ctl("cb_custom");
+                in1.Function = 1;
+                custom.Checked = false;
+                cid.SelectedItem = "Burglary";
+                Assert.Equal("Partition 01", group.Items[0]);
+                Assert.Equal("Zone 64", zone.Items[63]);
+                group.SelectedIndex = 1;
+                zone.SelectedIndex = 2;
+                WriteThenReadBack(app, () => !custom.Checked && (string)cid.SelectedItem == "Burglary" && group.SelectedIndex == 1 && zone.SelectedIndex == 2,
+                    () => { cid.SelectedItem = "Fire"; custom.Checked = true; });
                 Assert.Empty(app.Messages);
             }
         }

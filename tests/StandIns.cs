@@ -123,8 +123,8 @@ namespace WL800_Loader.Tests
         public App(params string[] settings)
         {
             File.WriteAllLines(SettingsPath, settings);
-            // The files the program reads beside itself: test templates and the label tool.
-            foreach (string tpl in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "test_*.tpl"))
+            // The files the program reads beside itself: test templates, CID events and the label tool.
+            foreach (string tpl in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "test_*.tpl").Append(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CID_Descriptions.txt")))
                 File.Copy(tpl, Path.Combine(Application.StartupPath, Path.GetFileName(tpl)), true);
             Directory.CreateDirectory(Path.Combine(Application.StartupPath, "gvs"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/gvs/gvsprintc.exe"), Path.Combine(Application.StartupPath, "gvs", "gvsprintc.exe"), true);
