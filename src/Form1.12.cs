@@ -171,8 +171,10 @@ namespace WL800_Loader
                 gc_test_mode_step++;
                 if (gc_test_mode_step >= test_steps.Count)
                 {
+                    // The finished run is shown before TestPassedNew records it in the history.
+                    rtb_test_auto.Text = prog_txt += " OK\nTESTAS SEKMINGAS\n";
                     TestPassedNew();
-                    return " OK\nTESTAS SEKMINGAS\n";
+                    return "";
                 }
                 return " OK\n";
             }

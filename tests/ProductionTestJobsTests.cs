@@ -51,6 +51,7 @@ namespace WL800_Loader.Tests
                 Assert.True(Pump.Until(() => { lock (db.Lines) return db.Lines.Count == 2; }));
                 Assert.StartsWith("work: {\"lydNr\":\"L-1001\",\"tstNr\":1,\"darb\":\"Jonas\",\"sn\":100200", db.Lines[0]);
                 Assert.StartsWith("history: {\"sn\":100200", db.Lines[1]);
+                Assert.EndsWith("\\nTesto pabaiga.. OK\\nTESTAS SEKMINGAS\\n\"}", db.Lines[1]);
                 CheckedListBox orders = app.Get<CheckedListBox>("chbl_test_auto_uzsakymai");
                 Assert.StartsWith("L-1001 WLANP UAB Sauga (4/10)", orders.Items[0].ToString());
                 Assert.True(orders.GetItemChecked(0));
