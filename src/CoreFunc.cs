@@ -139,6 +139,8 @@ namespace WL800_Loader
 				  return path;
 
 			  path = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" + "WLAN Loader" + "\\" + "settings.ini";
+			  // The folder may not exist yet when the settings were read from the executable folder.
+			  System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" + "WLAN Loader");
 			
 			  return path;
 		}
@@ -377,8 +379,9 @@ namespace WL800_Loader
 								wlanIface.Connect(Wlan.WlanConnectionMode.Profile, Wlan.Dot11BssType.Any, name);
                                 return;
                             }
+                        }
 
-                            // .. or new ?
+                            // .. or new ? (no saved profile has that name)
 							string ssid = wifitoConnect.ssid;
 							// Open authentication, no encryption. Both the profile name and the
 							// SSID are the network's SSID.
@@ -387,7 +390,6 @@ namespace WL800_Loader
 							ssid);
 							wlanIface.SetProfile(Wlan.WlanProfileFlags.AllUser, openProfileXml, true);
 							wlanIface.Connect(Wlan.WlanConnectionMode.Profile, Wlan.Dot11BssType.Any, ssid);
-                        }
                     }
                 }
             }
@@ -533,7 +535,6 @@ namespace WL800_Loader
 								{
 
 									Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " >  scan:{0}", count.ToString());
-									count++;
 
 									wlanIface.Scan();
 									while (wlanIface.scaning)
@@ -565,6 +566,8 @@ namespace WL800_Loader
 									}
 								}
                             }
+							// Counted per pass, so a pass that finds no such interface ends too.
+							count++;
 							if (count >= 5)
 							{
 								scan = true;

@@ -148,6 +148,8 @@ namespace WL800_Loader
                     return;
                 }
                 KRBP p = packet_buffer[0];
+                // The parts of the last transfer stay until now; a queued request starts empty.
+                usep_settings_prts.Clear();
                 sending = true;
                 sqid++;                
                 p.UpdateSQID(sqid);
@@ -226,8 +228,6 @@ namespace WL800_Loader
         public bool GetInfo(List<UInt16> getinfotypes)
         {
             byte[] data = new byte[0];
-            infotypes.Clear();
-            infotypes.AddRange(getinfotypes);
             foreach (UInt16 t in getinfotypes)
                 data = data_field.Apend(data, t);
             // Each request is built before the busy check, so it carries the sqid current at build
@@ -237,6 +237,8 @@ namespace WL800_Loader
                 return false;
             if (!sock.Connected())
                 return false;
+            infotypes.Clear();
+            infotypes.AddRange(getinfotypes);
             sending = true;
             Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > Sending packet get info:\n{0}", p.ToString());
             Time = 0;
@@ -272,14 +274,13 @@ namespace WL800_Loader
             GetSettings(data);
         }
         /// <summary>
-        /// An empty payload asks for all settings. Any parts collected earlier are dropped even
-        /// when this request is only queued.
+        /// An empty payload asks for all settings. Parts collected earlier are dropped when the
+        /// request goes out, so a queued request leaves the running transfer's parts alone.
         /// </summary>
         public void GetSettings(byte[] data)
         {
             KRBP p = new KRBP(usrid, 0, ENC, sqid, 283, data, key); //create packet
 
-            usep_settings_prts.Clear();
             if (!sock.Connected())
                 return;
             if (sending)
@@ -288,6 +289,7 @@ namespace WL800_Loader
                 packet_buffer.Add(p);
                 return;
             }
+            usep_settings_prts.Clear();
             sending = true;
             PartsReceived = 0;
             Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > Sending packet get ALL settings:\n{0}", p.ToString());

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -51,6 +53,23 @@ namespace WL800_Loader.Tests
                 app.Click("btn_wifi_return_to_home");
                 Assert.True(Pump.Until(() => !app.C.MyIpIf.connected, 8000));
                 Assert.Empty(app.Messages);
+
+                // settings read from settings.ini beside the program are saved to the shared folder, made when missing
+                string shared = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "WLAN Loader"), aside = shared + ".aside";
+                string ini = Path.Combine(Application.StartupPath, "settings.ini");
+                File.Move(Path.Combine(Application.StartupPath, "settings_local.ini"), ini);
+                if (Directory.Exists(shared)) Directory.Move(shared, aside);
+                try
+                {
+                    DirectConnect(app, dev);
+                    Assert.Contains("IP_ADDR_DIRECT:127.0.0.1", File.ReadAllLines(Path.Combine(shared, "settings.ini")));
+                }
+                finally
+                {
+                    File.Delete(ini);
+                    if (Directory.Exists(shared)) Directory.Delete(shared, true);
+                    if (Directory.Exists(aside)) Directory.Move(aside, shared);
+                }
             }
         }
     
@@ -92,7 +111,30 @@ namespace WL800_Loader.Tests
                     Assert.True(Pump.Until(() => ConnectedSsid(app) == "Home", 8000));
                     Assert.False(app.C.MyIpIf.connected);
                     Assert.Empty(app.Messages);
+
+                    // no saved profile at all: the access point is joined with a new open profile
+                    ((System.Collections.IDictionary)typeof(NativeWifi.WlanClient.WlanInterface).GetField("profiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.C.client.Interfaces[0])).Clear();
+                    app.Click("btn_wifiScan");
+                    d = app.Get<WifiDialogue>("wfd");
+                    list = Dialog.Ctl<ListBox>(d, "lbx_list");
+                    Assert.True(Pump.Until(() => list.Items.Count == 1));
+                    Dialog.Ctl<Button>(d, "btn_ok").PerformClick();
+                    Assert.True(Pump.Until(() => d.IsDisposed && app.C.MyIpIf.ready, 20000));
+                    Assert.Equal("Lanlenix-WL800-0001", ConnectedSsid(app));
                 }
+
+                // the adapter named by the network is gone: the join gives up and the connect fails
+                CoreFunc c = new CoreFunc();
+                c.CreateWlanClient();
+                c.MyIpIf.ApAddress = "127.0.0.1";
+                TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+                closed.Start();
+                string port = ((IPEndPoint)closed.LocalEndpoint).Port.ToString();
+                closed.Stop();
+                System.Threading.Tasks.Task<bool> join = System.Threading.Tasks.Task.Run(() => c.WifiConnectToDevice(
+                    new System.ComponentModel.BackgroundWorker() { WorkerReportsProgress = true }, new WifiNetwork("Wi-Fi 2", "Lanlenix-WL800-0001", false, false, false, ""), null, port));
+                Assert.True(join.Wait(30000));
+                Assert.False(join.Result);
             }
             finally
             {

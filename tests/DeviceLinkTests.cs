@@ -20,7 +20,8 @@ namespace WL800_Loader.Tests
                 IPIF link = new IPIF();
                 List<usep_field> got = null;
                 bool saved = false;
-                link.SettingsReceivedCallback += s => got = s;
+                int reads = 0;
+                link.SettingsReceivedCallback += s => { got = s; reads++; };
                 link.SettingsSaved += () => saved = true;
                 link.ConnectDirect("127.0.0.1", dev.Port.ToString());
                 Assert.True(Pump.Until(() => link.connected));
@@ -45,6 +46,19 @@ namespace WL800_Loader.Tests
                 link.GetAllSettings();
                 Assert.True(Pump.Until(() => got != null));
                 Assert.Equal(new byte[] { 9, 1, 168, 192 }, got.First(f => f.type == 0x80).GetData(ip));
+
+                // a write and a read queued behind a running read: the second read gets the new value
+                reads = 0;
+                ((usep_field)((usep_field)w.data[0]).data[0]).data[0] = new byte[] { 10, 1, 168, 192 };
+                link.GetAllSettings();
+                link.SetSettings(USEP.GetDataFromFields(new List<usep_field>() { w }, 200)[0]);
+                link.GetAllSettings();
+                Assert.True(Pump.Until(() => reads == 2));
+                Assert.Equal(new byte[] { 10, 1, 168, 192 }, got.First(f => f.type == 0x80).GetData(ip));
+
+                // the device closes the connection: the link reads as down
+                dev.Dispose();
+                Assert.True(Pump.Until(() => !link.connected, 5000));
                 link.Disconnect();
             }
         }

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using IPControl;
 using WL800_Loader;
 using Xunit;
@@ -52,6 +54,26 @@ namespace WL800_Loader.Tests
             Assert.Equal(24, a.MySecret.Length);
             Assert.Equal(a.MySecret, b.MySecret);
             Assert.Equal(a.MyPassword, b.MyPassword);
+        }
+    
+        [Fact]
+        public void Socket_reports_connected_only_for_an_accepted_connection()
+        {
+            bool raised = false;
+            IPControl.Socket s = new IPControl.Socket(d => { }, () => raised = true);
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            string port = ((IPEndPoint)l.LocalEndpoint).Port.ToString();
+            l.Stop();
+            s.Connect("127.0.0.1", port, false);
+            Assert.True(Pump.Until(() => s.Failed()));
+            Assert.False(raised);
+            l = new TcpListener(IPAddress.Loopback, int.Parse(port));
+            l.Start();
+            s.Connect("127.0.0.1", port, false);
+            Assert.True(Pump.Until(() => raised && s.Connected()));
+            s.Close();
+            l.Stop();
         }
     }
 }

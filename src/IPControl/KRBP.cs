@@ -232,9 +232,9 @@ namespace IPControl
                         + " SQID:" + SQID.ToString("X4")
                         + " CS:" + CS.ToString("X2")
                         + " CMD:" + CMD.ToString("X4") + "\n"
-                    + "data: " + ByteArrayToString(data) + "\n"
-                    + "stri: " + Encoding.UTF8.GetString(data) + "\n"
-                    + "cyph: " + ByteArrayToString(cypher) + "\n"
+                    + "data: " + ByteArrayToString(data ?? new byte[0]) + "\n"
+                    + "stri: " + Encoding.UTF8.GetString(data ?? new byte[0]) + "\n"
+                    + "cyph: " + ByteArrayToString(cypher ?? new byte[0]) + "\n"
                     + "--------- [end of packet]\n");
         }
 

@@ -76,9 +76,6 @@ namespace IPControl
             c_connecting = false;   //emitovani pokusu o spojeni (setrvaba na screenu Registering
             try         //kvuli stabilite je ve vsech delegatech try catch, jinak se muze stat ze vyhrdi exception a aplikace spadne
             {
-                if (SocketConnected != null)
-                    SocketConnected();  //tento delegat informuje hlavicku Gui, ze socket je connected
-
                 Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > Socket connected");
                 System.Threading.Thread.Sleep(10); //pojistka pro dojeti dat
 
@@ -140,6 +137,9 @@ namespace IPControl
                     //prechazi k aplikaci
                 }
 
+                // Raised only once the connect, and the handshake for SSL, have succeeded.
+                if (!c_failed && SocketConnected != null)
+                    SocketConnected();  //tento delegat informuje hlavicku Gui, ze socket je connected
             }
             catch (Exception myException)
             {
@@ -150,7 +150,7 @@ namespace IPControl
 
         /// <summary>
         /// Handles one completed read, hands the bytes on, then issues the next read. This keeps
-        /// exactly one read pending.
+        /// exactly one read pending until a read ends with zero bytes, which closes the stream.
         /// </summary>
         private void myReadCallBack(IAsyncResult ar) //delegat vyvolany po prijmu zpravy od AP nebo DEV
         {
@@ -195,7 +195,12 @@ namespace IPControl
                     }
                     try
                     {
-                        myNetworkStream.BeginRead(myReadBuffer, 0, myReadBuffer.Length, new AsyncCallback(myReadCallBack), myNetworkStream);
+                        // Zero bytes mean the peer closed the connection (or the read failed):
+                        // the stream is closed instead of reading again.
+                        if (myByteRead > 0)
+                            myNetworkStream.BeginRead(myReadBuffer, 0, myReadBuffer.Length, new AsyncCallback(myReadCallBack), myNetworkStream);
+                        else
+                            myNetworkStream.Close();
                         //zajadme se opkovanim ozaadaveku na cteni, kvuli stabilite necekame hned na dalsi prijem
                     }
                     catch (Exception myException)
@@ -219,7 +224,11 @@ namespace IPControl
                         if (DataReceivedCallback != null)
                             DataReceivedCallback(recv);  //predame string metode v aplikaci
                     }
-                    myNetworkStream.BeginRead(myReadBuffer, 0, myReadBuffer.Length, new AsyncCallback(myReadCallBack), myNetworkStream);
+                    // Zero bytes mean the server closed the connection.
+                    if (myByteRead > 0)
+                        myNetworkStream.BeginRead(myReadBuffer, 0, myReadBuffer.Length, new AsyncCallback(myReadCallBack), myNetworkStream);
+                    else
+                        myNetworkStream.Close();
                     //zajedem se pokracovat, abychom nemeli dokola stejne rozpracovane jedny data
                     //opakuje se deinkription, prekopirovani a vyvolani callbacku
                 }
