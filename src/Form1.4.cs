@@ -86,11 +86,12 @@ namespace WL800_Loader
     {
       try
       {
-        uart.Write(data, offset, len);
-        // Every send arms the reply timeout. Its Tick reports a time-out failure unless data
-        // arrives first, because the data handler stops the timer.
+        // Every send arms the reply timeout, before writing so that a failed write ends the
+        // same way. Its Tick reports a time-out failure unless data arrives first, because the
+        // data handler stops the timer.
         tmr_uart_answ_to.Interval=to;
         tmr_uart_answ_to.Enabled=true;
+        uart.Write(data, offset, len);
       }
       catch { gc_uart_open=false; ScanForSerialPorts(); }
     }
@@ -456,6 +457,7 @@ namespace WL800_Loader
                     pb_rw.Value = 100;
                     gc_comstate = COM_STATE.IDLE;
                     pb_rw.Style = ProgressBarStyle.Blocks;
+                    usep_types_prt.Clear();
                   }
                   else
                   {
@@ -528,7 +530,7 @@ namespace WL800_Loader
                     pb_rw.Style = ProgressBarStyle.Blocks;
                     gc_comstate = COM_STATE.IDLE;
                     // The part list is cleared only once the set is complete, so the next transfer
-                    // starts empty. The 0x09 branch above never clears it.
+                    // starts empty, as in the 0x09 branch above.
                     usep_types_prt.Clear();
                   }
                   else

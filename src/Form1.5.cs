@@ -217,12 +217,9 @@ namespace WL800_Loader
                                     try
                                     {
                                         // Only hour, minute and second come from the module; the
-                                        // date is taken from the PC. Day uses local time while
-                                        // year and month use UTC, so near midnight or month end
-                                        // the parts can mix and produce an invalid date, which
-                                        // lands in the catch.
+                                        // date is the PC's UTC date.
                                         this.module_log_ts = new DateTime
-                                            (DateTime.UtcNow.Year, DateTime.UtcNow.Month, DateTime.Now.Day, 
+                                            (DateTime.UtcNow.Year, DateTime.UtcNow.Month, DateTime.UtcNow.Day, 
                                              ba[0], ba[1], ba[2]);
                                         // Bit 0x40 of the fourth byte marks the time as UTC and
                                         // converts it to local time; without it the time is shown

@@ -161,12 +161,10 @@ namespace WL800_Loader
                             if (upfi.type == 0)
                             {
                                 // An entry counts as used when its first subfield holds a value
-                                // other than UInt32.MaxValue. The break ends the scan at the first
-                                // such entry, so CIDfc is never more than 1 per type 1026 field.
+                                // other than UInt32.MaxValue; every used entry is counted.
                                 if (upfi.data.Count != 0 && BitConverter.ToUInt32(upfi.data[0] as byte[], 0) != UInt32.MaxValue)
                                 {
                                     CIDfc++;
-                                    break;
                                 }
                             }
                         }
@@ -540,7 +538,7 @@ namespace WL800_Loader
                 {
                     gc_com_rq = COM_STATE.IDLE;
                     gc_comstate = COM_STATE.COM;
-                    if (SendSettings(usep_sett_wr_bytes[0]))
+                    if (SendSettings(usep_sett_wr_bytes[0], gc_cmd_to))
                     {
                         usep_sett_wr_bytes.RemoveAt(0);
                     }
@@ -554,7 +552,7 @@ namespace WL800_Loader
                     if (usep_sett_wr_bytes != null)
                     {
                         gc_comstate = COM_STATE.FACTORY;
-                        if (SendSettings(usep_sett_wr_bytes[0]))
+                        if (SendSettings(usep_sett_wr_bytes[0], gc_cmd_to))
                         {
                             usep_sett_wr_bytes.RemoveAt(0);
                         }
@@ -985,7 +983,7 @@ namespace WL800_Loader
                 {
                     cbx_wifi_auth.SelectedIndex = 0;
                 }
-                else if (ss.Contains("WPA") || ss.Contains("PSK"))
+                else if (ss.Contains("PSK") || (ss.Contains("WPA") && !ss.Contains("EAP")))
                 {
                     cbx_wifi_auth.SelectedIndex = 1;
                 }

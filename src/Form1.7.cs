@@ -393,6 +393,7 @@ namespace WL800_Loader
             if (usep_sett_wr_bytes.Count != 0)
             {
                 gc_writing_prts = usep_sett_wr_bytes.Count;
+                gc_cmd_to = to;
                 gc_com_rq = COM_STATE.COM;
             }
 
@@ -536,7 +537,7 @@ namespace WL800_Loader
                                 oWriter.Write(data, 0, data.Length);
                             }
                         }
-                        catch (Exception erro) { Console.WriteLine("Exception caught in template saving: {0}", erro); }
+                        catch (Exception erro) { Console.WriteLine("Exception caught in template saving: {0}", erro); MessageBox.Show("Failed to save template"); }
                     }
                 }
                 else
@@ -548,7 +549,7 @@ namespace WL800_Loader
         /// <summary>
         /// Template layout: 4-byte little-endian length N, then a 2-byte type that must be zero,
         /// then N-2 bytes of field data. Returns null when the file is shorter than 6 bytes, N is
-        /// under 2, the type is non-zero or the file is shorter than N+2 bytes.
+        /// under 2, the type is non-zero or the file is shorter than N+4 bytes.
         /// </summary>
         List<usep_field> GetUsepFieldsFromTpl(byte[] file)
         {
@@ -562,9 +563,9 @@ namespace WL800_Loader
 
             var dataConvert = new List<byte[]>();
 
-            // The length is widened to long so that N+2 cannot wrap for N near uint.MaxValue.
-            // Bytes past N+2 are ignored.
-            if (file.Length >= ((long)ln + 2) & ln >= 2 & ts == 0x0000)
+            // The length is widened to long so that N+4 cannot wrap for N near uint.MaxValue.
+            // Bytes past N+4 are ignored.
+            if (file.Length >= ((long)ln + 4) & ln >= 2 & ts == 0x0000)
             {
                 var buf = new byte[ln - 2];
                 Array.Copy(file, 6, buf, 0, ln - 2);
@@ -806,6 +807,11 @@ namespace WL800_Loader
             lbx_log.HorizontalExtent = 0;
         }
 
+        /// <summary>
+        /// One tooltip for every copy notice, instead of a new one per click.
+        /// </summary>
+        ToolTip lbx_log_tip = new ToolTip();
+
         private void lbx_log_MouseUp(object sender, MouseEventArgs e)
         {
             try
@@ -821,8 +827,7 @@ namespace WL800_Loader
                 System.Windows.Forms.Clipboard.SetText(q);
 
 
-                ToolTip t1 = new ToolTip();
-                t1.Show("Selection copied to clipboard", lbx_log, new System.Drawing.Point(lbx_log.Size.Width / 2 - 50, lbx_log.Size.Height / 2 - 10), 1500);
+                lbx_log_tip.Show("Selection copied to clipboard", lbx_log, new System.Drawing.Point(lbx_log.Size.Width / 2 - 50, lbx_log.Size.Height / 2 - 10), 1500);
             }
             catch
             {

@@ -94,6 +94,10 @@ namespace WL800_Loader
         /// This is a signed int, so a part counter here can go negative if decremented below 0.
         /// </summary>
         int gc_writing_prts;
+        /// <summary>
+        /// Reply timeout in ms of the command SendCmd queued last.
+        /// </summary>
+        int gc_cmd_to = 2000;
         bool gc_read_completed;
         /// <summary>
         /// The received and requested info counters are separate ints, and their difference only

@@ -83,7 +83,9 @@ namespace WL800_Loader
                             // The combo index is zero-based. Most types are numbered from 1, so
                             // the offset adds 1, except for Module and User.
                             group = (byte)(cbx_g.SelectedIndex + CID_Entry.GetOffsetFromGZType(cid.Group_type));
-                            zone = (ushort)(cbx_z.SelectedIndex + CID_Entry.GetOffsetFromGZType(cid.Zone_type));
+                            // Without a zone selection the zone stays 0.
+                            if (cbx_z.SelectedIndex != -1)
+                                zone = (ushort)(cbx_z.SelectedIndex + CID_Entry.GetOffsetFromGZType(cid.Zone_type));
                         }
                     }
                 }
@@ -474,7 +476,7 @@ namespace WL800_Loader
             }
 
             cbx_z.Items.Clear();
-            if (cid.Group_type != CID_Entry.GZType.None)
+            if (cid.Zone_type != CID_Entry.GZType.None)
             {
                 if (SysNames.Count == (int)CID_Entry.GZType.None)
                 {

@@ -252,7 +252,8 @@ namespace WL800_Loader
             {
                 string str = "";
                 string[] lines;
-                bool End = true;
+                // A final record (no continuation flag) ends the report, known code or not.
+                bool End = (evCode & 0x0800) != 0;
                 LogTextStruc atradimas = null;
 
                 foreach (LogTextStruc teksts_ir_tipas in Aprasymai)
@@ -280,8 +281,8 @@ namespace WL800_Loader
                         }
                     }
                 }
-                // Formatting happens only after a final record of a known code. In that case End
-                // was cleared inside the loop.
+                // Formatting happens only after a final record. A final record of an unknown code
+                // gives the unknown-code line.
                 if (!End)
                 {
                     if (atradimas != null)

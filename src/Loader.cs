@@ -192,8 +192,9 @@ namespace WL800_Loader
             {
                 // A data node without a name attribute is stored with a null key.
                 string key =  node.Attributes["name"]?.InnerText;
-                // Line breaks and spaces around the value are trimmed; tabs are kept.
-                string val = node.InnerText.Trim(new char[] { '\n', '\r', ' ' });
+                // Only the value element counts, not a translator comment beside it. Line breaks
+                // and spaces around the value are trimmed; tabs are kept.
+                string val = (node["value"] ?? node).InnerText.Trim(new char[] { '\n', '\r', ' ' });
                 items.Add(new my_loc_item(key, val));
             }
         }

@@ -772,11 +772,11 @@ namespace WL800_Loader
 
                         case ConversionType.auth:
                             data = new byte[1];
-                            // This maps the list position to the device auth code. A position past
-                            // the table sends no field at all.
+                            // This maps the list position to the device auth code. No selection or
+                            // a position past the table sends no field at all.
                             int[] auTypes = {1,2,4,5};
 
-                            if (idx < auTypes.Length)
+                            if (idx >= 0 && idx < auTypes.Length)
                                 data[0] = (byte)auTypes[idx];
                             else
                                 return; //none

@@ -47,9 +47,8 @@ namespace WL800_Loader
                         break;
 
                     case Type.hexnumber:
-                        // This parses as decimal despite the name. A negative or non-numeric value
-                        // throws and so counts as invalid.
-                        uint hi = Convert.ToUInt32(s);
+                        // Parsed as hex. A negative or non-hex value throws and so counts as invalid.
+                        uint hi = Convert.ToUInt32(s, 16);
                         if (hi <= Max && hi >= Min)
                             rez = true;
                         break;

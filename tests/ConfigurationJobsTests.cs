@@ -9,9 +9,9 @@ namespace WL800_Loader.Tests
 {
     public class ConfigurationJobsTests
     {
-        static App Connected(DeviceProcess dev, bool usb = false)
+        static App Connected(DeviceProcess dev, bool usb = false, string more = "")
         {
-            App app = new App("NO_WIFI:1", "PORT:" + dev.Port, "SHOW_CMS_TAB:1");
+            App app = new App("NO_WIFI:1", "PORT:" + dev.Port, "SHOW_CMS_TAB:1", more);
             if (usb)
                 Assert.True(Pump.Until(() => app.Get<ComboBox>("cbx_comm_mode").SelectedIndex == 2));
             else
@@ -136,6 +136,12 @@ namespace WL800_Loader.Tests
                 WriteThenReadBack(app, () => !custom.Checked && (string)cid.SelectedItem == "Burglary" && group.SelectedIndex == 1 && zone.SelectedIndex == 2,
                     () => { cid.SelectedItem = "Fire"; custom.Checked = true; });
                 Assert.Empty(app.Messages);
+
+                // users count from 0: a partition chosen and no user gives no user in the report
+                cid.SelectedItem = "Duress";
+                group.SelectedIndex = 0;
+                Assert.Equal(-1, zone.SelectedIndex);
+                Assert.Equal(new byte[] { 6, 0x12, 0x10, 0x10, 0 }, in1.Cid);
             }
         }
 
@@ -164,8 +170,11 @@ namespace WL800_Loader.Tests
         public void Template_saved_loads_back_and_a_corrupted_one_is_refused()
         {
             string tpl = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".tpl");
-            using (DeviceProcess dev = new DeviceProcess("--no-usb-device"))
-            using (App app = Connected(dev))
+            // a device without the Wi-Fi authentication setting, saved with every setting
+            string sett = tpl + ".txt";
+            File.WriteAllLines(sett, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Device/settings.txt")).Where(l => !l.StartsWith("0081 0000 0002")));
+            using (DeviceProcess dev = new DeviceProcess("--no-usb-device --settings " + sett))
+            using (App app = Connected(dev, false, "SAVE_ALL_TO_TPL:1"))
             {
                 app.NextFile = tpl;
                 app.Click("btn_tpl_save");
@@ -183,6 +192,7 @@ namespace WL800_Loader.Tests
                 Assert.Equal("Template file corrupted!", app.Messages[0]);
             }
             File.Delete(tpl);
+            File.Delete(sett);
         }
 
         [Fact]

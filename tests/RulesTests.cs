@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using WL800_Loader;
 using Xunit;
@@ -10,7 +11,7 @@ namespace WL800_Loader.Tests
     {
         [Theory]
         [InlineData(V.Type.number, 1, 10, "5", "11")]
-        [InlineData(V.Type.hexnumber, 0, 255, "255", "-1")]
+        [InlineData(V.Type.hexnumber, 0, 255, "FF", "100")]
         [InlineData(V.Type.ip, 0, 0, "192.168.0.1", "192.168.0.256")]
         [InlineData(V.Type.str, 1, 4, "abcd", "abcde")]
         [InlineData(V.Type.hexstr, 2, 4, "0aF9", "0g")]
@@ -43,7 +44,7 @@ namespace WL800_Loader.Tests
         [Fact]
         public void My_loc_looks_up_first_entry_and_falls_back()
         {
-            my_loc loc = WriteLoc("tt", "<data name=\"a\"><value>\n  First \n</value></data><data name=\"a\"><value>Second</value></data>");
+            my_loc loc = WriteLoc("tt", "<data name=\"a\"><value>\n  First \n</value><comment>note</comment></data><data name=\"a\"><value>Second</value></data>");
             Assert.Equal("First", loc.Get("a"));
             Assert.Equal("missing", loc.Get("missing"));
             Assert.Null(loc.Get("missing", false));
@@ -58,11 +59,27 @@ namespace WL800_Loader.Tests
             // code 16 (TypeWordDec), channel 2, value split over a continuation record
             log.AddData(4, new byte[] { 4, 0x28, 0x10, 0x34 });
             log.AddData(4, new byte[] { 4, 0x20, 0x10, 0x12 });
+            log.AddData(3, new byte[] { 3, 0x20, 0x7F });
             string[] lines = log.OutputData(false);
-            Assert.Equal(2, lines.Length);
+            Assert.Equal(3, lines.Length);
             Assert.Equal("-------------------------------", lines[0]);
             Assert.Equal("> str_ch:2 Report length " + 0x1234, lines[1]);
+            Assert.Equal("> str_ch:2 str_unknown_event_code007F", lines[2]);
             Assert.Equal(1024, log.FreeMem);
+        }
+    
+        [Fact]
+        public void Input_presets_list_zone_names_by_their_zone_type()
+        {
+            InputsPnl pnl = new InputsPnl(System.Drawing.Point.Empty, 0, "IN1", new System.Collections.Generic.List<CID_Entry>() {
+                new CID_Entry("Cancel", 1, 0x406, CID_Entry.GZType.Partition, CID_Entry.GZType.None, false, false),
+                new CID_Entry("Sensor", 1, 0x380, CID_Entry.GZType.None, CID_Entry.GZType.Zone, false, false) });
+            pnl.SetSysNames(System.Linq.Enumerable.Range(0, 6).Select(i => new System.Collections.Generic.List<object>() { new ParamPair("Name" + i, "n", "01", new Panel(), 0) }).ToList());
+            ComboBox zones = (ComboBox)typeof(InputsPnl).GetField("cbx_z", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pnl);
+            pnl.Cid = new byte[] { 6, 0x40, 0x60, 0x10, 0 };
+            Assert.Empty(zones.Items);
+            pnl.Cid = new byte[] { 6, 0x38, 0x00, 0x00, 1 };
+            Assert.Equal(new object[] { "Name0 01" }, zones.Items.Cast<object>().ToArray());
         }
     }
 }
