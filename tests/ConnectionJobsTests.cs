@@ -80,6 +80,20 @@ namespace WL800_Loader.Tests
                 .Select(n => CoreFunc.GetStringForSSID(n.dot11Ssid)).Single();
         }
 
+        /// <summary>
+        /// Scans and joins the one device access point listed, until the device is registered.
+        /// </summary>
+        static void JoinDeviceAp(App app)
+        {
+            app.Click("btn_wifiScan");
+            WifiDialogue d = app.Get<WifiDialogue>("wfd");
+            ListBox list = Dialog.Ctl<ListBox>(d, "lbx_list");
+            Assert.True(Pump.Until(() => list.Items.Count == 1));
+            Dialog.Ctl<Button>(d, "btn_ok").PerformClick();
+            Assert.True(Pump.Until(() => d.IsDisposed && app.C.MyIpIf.ready, 20000));
+            Assert.Equal("Lanlenix-WL800-0001", ConnectedSsid(app));
+        }
+
         [Fact]
         public void Wifi_scan_joins_the_device_access_point_and_returns_home()
         {
@@ -98,13 +112,7 @@ namespace WL800_Loader.Tests
                     Assert.True(d.IsDisposed && app.Get<Button>("btn_wifiScan").Enabled);
                     Assert.Equal("Home", ConnectedSsid(app));
 
-                    app.Click("btn_wifiScan");
-                    d = app.Get<WifiDialogue>("wfd");
-                    list = Dialog.Ctl<ListBox>(d, "lbx_list");
-                    Assert.True(Pump.Until(() => list.Items.Count == 1));
-                    Dialog.Ctl<Button>(d, "btn_ok").PerformClick();
-                    Assert.True(Pump.Until(() => d.IsDisposed && app.C.MyIpIf.ready, 20000));
-                    Assert.Equal("Lanlenix-WL800-0001", ConnectedSsid(app));
+                    JoinDeviceAp(app);
                     Assert.True(Pump.Until(() => app.Get<Label>("lb_d_sn").Text == "SN: 100200"));
 
                     app.Click("btn_wifi_return_to_home");
@@ -114,13 +122,7 @@ namespace WL800_Loader.Tests
 
                     // no saved profile at all: the access point is joined with a new open profile
                     ((System.Collections.IDictionary)typeof(NativeWifi.WlanClient.WlanInterface).GetField("profiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.C.client.Interfaces[0])).Clear();
-                    app.Click("btn_wifiScan");
-                    d = app.Get<WifiDialogue>("wfd");
-                    list = Dialog.Ctl<ListBox>(d, "lbx_list");
-                    Assert.True(Pump.Until(() => list.Items.Count == 1));
-                    Dialog.Ctl<Button>(d, "btn_ok").PerformClick();
-                    Assert.True(Pump.Until(() => d.IsDisposed && app.C.MyIpIf.ready, 20000));
-                    Assert.Equal("Lanlenix-WL800-0001", ConnectedSsid(app));
+                    JoinDeviceAp(app);
                 }
 
                 // the adapter named by the network is gone: the join gives up and the connect fails
