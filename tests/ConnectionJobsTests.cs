@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -129,10 +127,7 @@ namespace WL800_Loader.Tests
                 CoreFunc c = new CoreFunc();
                 c.CreateWlanClient();
                 c.MyIpIf.ApAddress = "127.0.0.1";
-                TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
-                closed.Start();
-                string port = ((IPEndPoint)closed.LocalEndpoint).Port.ToString();
-                closed.Stop();
+                string port = Pump.FreePort().ToString();
                 System.Threading.Tasks.Task<bool> join = System.Threading.Tasks.Task.Run(() => c.WifiConnectToDevice(
                     new System.ComponentModel.BackgroundWorker() { WorkerReportsProgress = true }, new WifiNetwork("Wi-Fi 2", "Lanlenix-WL800-0001", false, false, false, ""), null, port));
                 Assert.True(join.Wait(30000));

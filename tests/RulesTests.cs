@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -71,10 +72,10 @@ namespace WL800_Loader.Tests
         [Fact]
         public void Input_presets_list_zone_names_by_their_zone_type()
         {
-            InputsPnl pnl = new InputsPnl(System.Drawing.Point.Empty, 0, "IN1", new System.Collections.Generic.List<CID_Entry>() {
+            InputsPnl pnl = new InputsPnl(System.Drawing.Point.Empty, 0, "IN1", new List<CID_Entry>() {
                 new CID_Entry("Cancel", 1, 0x406, CID_Entry.GZType.Partition, CID_Entry.GZType.None, false, false),
                 new CID_Entry("Sensor", 1, 0x380, CID_Entry.GZType.None, CID_Entry.GZType.Zone, false, false) });
-            pnl.SetSysNames(System.Linq.Enumerable.Range(0, 6).Select(i => new System.Collections.Generic.List<object>() { new ParamPair("Name" + i, "n", "01", new Panel(), 0) }).ToList());
+            pnl.SetSysNames(Enumerable.Range(0, 6).Select(i => new List<object>() { new ParamPair("Name" + i, "n", "01", new Panel(), 0) }).ToList());
             ComboBox zones = (ComboBox)typeof(InputsPnl).GetField("cbx_z", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pnl);
             pnl.Cid = new byte[] { 6, 0x40, 0x60, 0x10, 0 };
             Assert.Empty(zones.Items);

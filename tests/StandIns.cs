@@ -54,10 +54,7 @@ namespace WL800_Loader.Tests
 
         public ProdServerProcess()
         {
-            TcpListener a = new TcpListener(IPAddress.Loopback, 0);
-            a.Start();
-            Port = ((IPEndPoint)a.LocalEndpoint).Port;
-            a.Stop();
+            Port = Pump.FreePort();
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/ProdServer/bin/Debug/net48/ProdServer.exe"));
             p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + Port) { UseShellExecute = false, RedirectStandardOutput = true });
             p.StandardOutput.ReadLine();
@@ -78,6 +75,18 @@ namespace WL800_Loader.Tests
 
     static class Pump
     {
+        /// <summary>
+        /// A loopback port that nothing listens on now.
+        /// </summary>
+        public static int FreePort()
+        {
+            TcpListener a = new TcpListener(IPAddress.Loopback, 0);
+            a.Start();
+            int port = ((IPEndPoint)a.LocalEndpoint).Port;
+            a.Stop();
+            return port;
+        }
+
         /// <summary>
         /// Runs the message loop until the condition holds; false after the timeout.
         /// </summary>

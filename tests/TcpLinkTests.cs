@@ -61,16 +61,13 @@ namespace WL800_Loader.Tests
         {
             bool raised = false;
             IPControl.Socket s = new IPControl.Socket(d => { }, () => raised = true);
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            string port = ((IPEndPoint)l.LocalEndpoint).Port.ToString();
-            l.Stop();
-            s.Connect("127.0.0.1", port, false);
+            int port = Pump.FreePort();
+            s.Connect("127.0.0.1", port.ToString(), false);
             Assert.True(Pump.Until(() => s.Failed()));
             Assert.False(raised);
-            l = new TcpListener(IPAddress.Loopback, int.Parse(port));
+            TcpListener l = new TcpListener(IPAddress.Loopback, port);
             l.Start();
-            s.Connect("127.0.0.1", port, false);
+            s.Connect("127.0.0.1", port.ToString(), false);
             Assert.True(Pump.Until(() => raised && s.Connected()));
             s.Close();
             l.Stop();
