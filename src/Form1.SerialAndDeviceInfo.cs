@@ -282,7 +282,7 @@ namespace WL800_Loader
                       // Writing sends one part per SUCCESS reply. The next part goes out, and only
                       // then is it removed from the queue. When the queue is empty, the last reply
                       // ends the write.
-                      byte[] outdata = UP.getRqPacket(new List<u_pack>() { new u_pack(12, usep_sett_wr_bytes[0], 0, usep_sett_wr_bytes[0].Length) });
+                      byte[] outdata = UP.getRqPacket(new List<u_pack>() { new u_pack((ushort)RQ_TYPE.SET_PAR, usep_sett_wr_bytes[0], 0, usep_sett_wr_bytes[0].Length) });
                       MyUartSend(outdata, 0, outdata.Length);
                       usep_sett_wr_bytes.RemoveAt(0);
                     }

@@ -437,10 +437,10 @@ namespace WL800_Loader
             pnl_cp_sel.Visible = gc_read_completed;
             cpb_rd.Visible = gc_dev_connected && gc_comstate != COM_STATE.IDLE;
 
-            btn_pdx_check_pc_pass.Enabled = btn_save.Enabled && (cbx_comm_mode.SelectedIndex == 0 || cbx_comm_mode.SelectedIndex == 2);
+            btn_pdx_check_pc_pass.Enabled = btn_save.Enabled && (cbx_comm_mode.SelectedIndex == COM_MODE_WIFI || cbx_comm_mode.SelectedIndex == COM_MODE_USB);
 
             lb_status.Text = "";
-            lb_pdx_pc_pass_check.Visible = (cbx_comm_mode.SelectedIndex == 0 || cbx_comm_mode.SelectedIndex == 2) && gc_dev_connected;
+            lb_pdx_pc_pass_check.Visible = (cbx_comm_mode.SelectedIndex == COM_MODE_WIFI || cbx_comm_mode.SelectedIndex == COM_MODE_USB) && gc_dev_connected;
 
 
 

@@ -928,7 +928,7 @@ namespace WL800_Loader
 
             // The communication mode is set last because changing the selection may fire handlers
             // that rely on everything set up before this point.
-            cbx_comm_mode.SelectedIndex = 0;
+            cbx_comm_mode.SelectedIndex = COM_MODE_WIFI;
             
             dt1 = DateTime.Now;
             Console.WriteLine(dt1.ToString("HH-mm-ss") + " > Main custom init done");

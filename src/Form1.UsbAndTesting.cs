@@ -46,7 +46,7 @@ namespace WL800_Loader
                     if (last_dev_name != d.Product_String)
                         gc_read_when_dev_connected = true;
                     last_dev_name = d.Product_String;
-                    cbx_comm_mode.SelectedIndex = 2;
+                    cbx_comm_mode.SelectedIndex = COM_MODE_USB;
                     return;
                 }
         }
@@ -118,7 +118,7 @@ namespace WL800_Loader
             else
             {
                 // Reports are ignored unless the USB communication mode is selected.
-                if (cbx_comm_mode.SelectedIndex != 2)
+                if (cbx_comm_mode.SelectedIndex != COM_MODE_USB)
                     return;
 
                 // Byte 1 of the report is the report type echoed back: 0x70 supported types, 0x71
@@ -884,7 +884,7 @@ namespace WL800_Loader
         {
             try
             {
-                cbx_comm_mode.SelectedIndex = 1;
+                cbx_comm_mode.SelectedIndex = COM_MODE_RS;
                 if (uart.IsOpen)
                 {
                     uart.Close();
@@ -931,7 +931,7 @@ namespace WL800_Loader
             rtb_test_auto.BackColor = Color.Salmon;
 
             if (TProf.usb)
-                cbx_comm_mode.SelectedIndex = 2;
+                cbx_comm_mode.SelectedIndex = COM_MODE_USB;
         }
 
 
@@ -964,7 +964,7 @@ namespace WL800_Loader
             btn_test_auto_print.Enabled = true;
 
             if (TProf.usb)
-                cbx_comm_mode.SelectedIndex = 2;
+                cbx_comm_mode.SelectedIndex = COM_MODE_USB;
         }
 
         #endregion
@@ -1173,7 +1173,7 @@ namespace WL800_Loader
             {
                 try
                 {
-                    cbx_comm_mode.SelectedIndex = 1;
+                    cbx_comm_mode.SelectedIndex = COM_MODE_RS;
                     if (uart.IsOpen)
                         uart.Close();
 

@@ -210,7 +210,7 @@ namespace WL800_Loader
 
             // Register goes out with user id 0x0F, no encryption and no key, because no key is
             // agreed yet.
-            KRBP p = new KRBP(0x0F, 0, 0, sqid, 262, data, null); //create packet
+            KRBP p = new KRBP(0x0F, 0, 0, sqid, KRBP.CMD_REGISTER, data, null); //create packet
 
             // Register is not queued; if the socket is down it is simply not sent.
             if (!sock.Connected())
@@ -232,7 +232,7 @@ namespace WL800_Loader
                 data = data_field.Apend(data, t);
             // Each request is built before the busy check, so it carries the sqid current at build
             // time.
-            KRBP p = new KRBP(usrid, 0, ENC, sqid, 283, data, key); //create packet
+            KRBP p = new KRBP(usrid, 0, ENC, sqid, KRBP.CMD_GET_SETTINGS, data, key); //create packet
             if (sending)
                 return false;
             if (!sock.Connected())
@@ -279,7 +279,7 @@ namespace WL800_Loader
         /// </summary>
         public void GetSettings(byte[] data)
         {
-            KRBP p = new KRBP(usrid, 0, ENC, sqid, 283, data, key); //create packet
+            KRBP p = new KRBP(usrid, 0, ENC, sqid, KRBP.CMD_GET_SETTINGS, data, key); //create packet
 
             if (!sock.Connected())
                 return;
@@ -310,7 +310,7 @@ namespace WL800_Loader
         }
         public void SetSettings(byte[] s)
         {
-            KRBP p = new KRBP(usrid, 0, ENC, sqid, 285, s, key); //create packet
+            KRBP p = new KRBP(usrid, 0, ENC, sqid, KRBP.CMD_SET_SETTINGS, s, key); //create packet
 
             if (!sock.Connected())
                 return;
@@ -407,13 +407,13 @@ namespace WL800_Loader
                         errCnt = 0;
                         switch (krbp.CMD)
                         {
-                            case 0x0100:
+                            case KRBP.CMD_READY:
                                 ready_received = true;
                                 Console.WriteLine( DateTime.Now.ToString("HH-mm-ss") + " > ---\nPacket READY received\n");
 
                                 sending = false;
                                 break;
-                            case 0x0106:
+                            case KRBP.CMD_REGISTER:
                                 Console.WriteLine( DateTime.Now.ToString("HH-mm-ss") + " > Packet REGISTER received\n");
                                 if (krbp.data.Length > 0 && krbp.data[0] == 'E')
                                 {
@@ -530,7 +530,7 @@ namespace WL800_Loader
                                 }
                                 sending = false;
                                 break;
-                            case 283:
+                            case KRBP.CMD_GET_SETTINGS:
                                 Console.WriteLine( DateTime.Now.ToString("HH-mm-ss") + " > Packet GET SETTINGS received\n");
                                 List<usep_field> settings = USEP.GetFieldsFromData(new List<byte[]>() { krbp.data });
                                 // When an info subscriber is attached, replies that are not
@@ -548,7 +548,7 @@ namespace WL800_Loader
                                 break;
                             // Settings come in numbered parts and are joined only after the last
                             // one arrives; each part restarts the timeout clock.
-                            case 0x011C:
+                            case KRBP.CMD_GET_SETTINGS_PRT:
                                 byte[] last = data_field.Extract(krbp.data, 1);
                                 byte[] part = data_field.Extract(krbp.data, 2);
 
@@ -598,7 +598,7 @@ namespace WL800_Loader
                                         }
                                     }
                                 break;
-                            case 285:
+                            case KRBP.CMD_SET_SETTINGS:
                                 sending = false;
                                 if (SettingsSaved != null)
                                     SettingsSaved();
