@@ -277,7 +277,7 @@ namespace WL800_Loader
                     {
                       // The progress value is the share of parts already sent. Example: with 10
                       // parts and 4 still queued, (10 - 4) / 10 * 100 gives 60.
-                      pb_rw.Value = (int)(((float)(gc_writing_prts - usep_sett_wr_bytes.Count) / (float)gc_writing_prts) * 100.0f);
+                      pb_rw.Value = (int)(((float)(gc_writing_prts - usep_sett_wr_bytes.Count) / gc_writing_prts) * 100.0f);
 
                       // Writing sends one part per SUCCESS reply. The next part goes out, and only
                       // then is it removed from the queue. When the queue is empty, the last reply
@@ -774,7 +774,7 @@ namespace WL800_Loader
                     info_tst_voltage = (ins_state / 10).ToString() + ","
                         + (ins_state % 10).ToString() + "V";
 
-                    info_tst_voltage_f = (float)ins_state / 10.0f;
+                    info_tst_voltage_f = ins_state / 10.0f;
                   }
                 }
 

@@ -807,7 +807,7 @@ namespace WL800_Loader
                 {
                     for (int i = 0; i < Getinfotypes.Count; i++)
                     {
-                        if (Getinfotypes[i] == (ushort)0x601)
+                        if (Getinfotypes[i] == 0x601)
                         {
                             Getinfotypes.RemoveAt(i);
                             break;
@@ -995,17 +995,17 @@ namespace WL800_Loader
         //Get infotypes
         List<ushort> Getinfotypes = new List<ushort>
         {
-            (ushort)0x2,
-            (ushort)0x3,
-            (ushort)0x4,
-            (ushort)0x7,
-            (ushort)0x8,
-            (ushort)0x9,
-            (ushort)0xA,
-            (ushort)0x203,
-            (ushort)0x413,
-            (ushort)0x601,
-            (ushort)0x600
+            0x2,
+            0x3,
+            0x4,
+            0x7,
+            0x8,
+            0x9,
+            0xA,
+            0x203,
+            0x413,
+            0x601,
+            0x600
         };
 
         /// <summary>

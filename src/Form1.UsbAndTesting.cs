@@ -246,8 +246,8 @@ namespace WL800_Loader
                                 // the progress shows (10-4)/10*100 = 60%.
                                 if (usep_sett_wr_bytes.Count > 0)
                                 {
-                                    SetProgress((int)((float)((float)(gc_writing_prts - usep_sett_wr_bytes.Count) 
-                                        / (float)gc_writing_prts) * 100));
+                                    SetProgress((int)((float)(gc_writing_prts - usep_sett_wr_bytes.Count) 
+                                        / gc_writing_prts * 100));
 
                                     WLANP_WRITE(usep_sett_wr_bytes[0]);
                                     usep_sett_wr_bytes.RemoveAt(0);
@@ -365,7 +365,7 @@ namespace WL800_Loader
                         // The byte counter limits this loop to report lengths below 256.
                         for (byte iii = 0; iii < u.SpecifiedDevice.OutputReportLength; iii++)
                         {
-                            _reportBuffer[iii] = (byte)0;
+                            _reportBuffer[iii] = 0;
                         }
                         Array.Copy(bytes, 0, _reportBuffer, 1, bytes.Length);
                         rep_idx++;
@@ -635,7 +635,7 @@ namespace WL800_Loader
                                     // 4915.2/adc[3] above 3.14 selects 3.3 V. A zero reading makes
                                     // the division infinite and the decimal cast throws, so 3.0 V
                                     // is kept.
-                                    if ((float)(Math.Round((decimal)(4915.2f / (float)adc[3]), 2, MidpointRounding.AwayFromZero)) > 3.14)
+                                    if ((float)(Math.Round((decimal)(4915.2f / adc[3]), 2, MidpointRounding.AwayFromZero)) > 3.14)
                                     {
                                         mcu_v = 3.3f;
                                     }
@@ -653,7 +653,7 @@ namespace WL800_Loader
                                     // Scales the 12-bit reading by the supply and then by 77/15.
                                     // With 3.3 V and adc[0] = 3000: 3.3*3000/4096 = 2.417, *77/15
                                     // = 12.41, rounded to 12.4 V.
-                                    float volt = (float)mcu_v * (float)(adc[0]) / (float)(4096);
+                                    float volt = mcu_v * adc[0] / 4096;
 
                                     volt = (volt * 77) / 15;
 
@@ -668,7 +668,7 @@ namespace WL800_Loader
                                     // 0.01 V.
                                     for (int i = 0; i < adc.Length; i++)
                                     {
-                                        float v = (float)mcu_v * (float)(adc[i]) / (float)(4096);
+                                        float v = mcu_v * adc[i] / 4096;
                                         v = (float)(Math.Round((decimal)v, 2, MidpointRounding.AwayFromZero));
                                         adcf[i] = v;
                                     }
@@ -707,7 +707,7 @@ namespace WL800_Loader
             string ret;
             try
             {
-                float v = mcuV * (float)(adc[adc_nr]) / (float)(4096);
+                float v = mcuV * adc[adc_nr] / 4096;
                 v = (float)(Math.Round((decimal)v, 2, MidpointRounding.AwayFromZero));
                 ret = v.ToString() + "V";
             }
@@ -761,7 +761,7 @@ namespace WL800_Loader
                     byte[] _reportBuffer = new byte[usb.SpecifiedDevice.OutputReportLength];
                     for (byte iii = 0; iii < usb.SpecifiedDevice.OutputReportLength; iii++)
                     {
-                        _reportBuffer[iii] = (byte)0;
+                        _reportBuffer[iii] = 0;
                     }
                     Array.Copy(bytes, 0, _reportBuffer, 1, bytes.Length);
                     usb.SpecifiedDevice.SendData(_reportBuffer);

@@ -361,7 +361,7 @@ namespace WL800_Loader
                         Console.WriteLine( DateTime.Now.ToString("HH-mm-ss") + " > ERROR: " + krbp.data[3].ToString("X2") + krbp.data[4].ToString("X2") + krbp.data[5].ToString("X2"));
                         string ee = "";
                         // The three bytes after "ERR" form a 24-bit big-endian error code.
-                        UInt32 e = (UInt32)((UInt32)krbp.data[3] << 16 | (UInt32)krbp.data[4] << 8 | (UInt32)krbp.data[5]);
+                        UInt32 e = (UInt32)krbp.data[3] << 16 | (UInt32)krbp.data[4] << 8 | krbp.data[5];
                         switch (e)
                         {
                             case 0x011800:
@@ -540,7 +540,7 @@ namespace WL800_Loader
                                     if (InfoReivedCallback != null)
                                     {
                                         if (checkIfGetInfoArrived(settings))
-                                            (InfoReivedCallback as IPIFCallbackEventHandlerInfoReceived)(settings);
+                                            InfoReivedCallback(settings);
                                     }
                                     else
                                         SettingsReceivedCallback?.Invoke(settings);

@@ -90,9 +90,9 @@ namespace WL800_Loader
                     }
                 }
 
-                a[0] = (byte)0x06;
+                a[0] = 0x06;
 
-                if (id == 3) a[0] = (byte)0x07;
+                if (id == 3) a[0] = 0x07;
 
                 a[1] = (byte)(code >> 4);
                 // Only the low 12 bits of code and zone take part. The casts to byte drop any

@@ -147,7 +147,7 @@ namespace IPControl
                 bytesProccessed = (UInt32)d.Length;
                 return;
             }
-            bytesProccessed = (UInt32)(LEN + 25 + PAD);
+            bytesProccessed = LEN + 25 + PAD;
             set=true;
         }
 
