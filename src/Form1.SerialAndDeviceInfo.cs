@@ -108,9 +108,7 @@ namespace WL800_Loader
 
       int index = -1;
 
-      string[] arrayComPortsNames = null;
-
-      arrayComPortsNames = System.IO.Ports.SerialPort.GetPortNames();
+      string[] arrayComPortsNames = System.IO.Ports.SerialPort.GetPortNames();
       Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > serial ports count: " + arrayComPortsNames.Length.ToString());
 
       //Защита от слишком большого массива названий портов

@@ -96,11 +96,9 @@ namespace WL800_Loader
 
         public Form1(CoreFunc cf)
         {
-            DateTime dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > Main form startup");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > Main form startup");
             InitializeComponent();
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > Main component init done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > Main component init done");
 
             c = cf;
 
@@ -154,16 +152,14 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " > names setup  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > names setup  " + e.ToString());
                 // Application.Exit does not end the constructor. Setup keeps running after this,
                 // and every later block still executes before the message loop closes.
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > names setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > names setup done");
 
             try
             {
@@ -215,13 +211,11 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " > CIDS " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > CIDS " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > cid init done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > cid init done");
 
 
             try
@@ -232,8 +226,7 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " > get assembly name  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > get assembly name  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
@@ -248,14 +241,12 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " > myIpIf callbacks setup  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > myIpIf callbacks setup  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > myIpIf callbacks setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > myIpIf callbacks setup done");
 
 
             try
@@ -271,14 +262,12 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " >cms protocols setup  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " >cms protocols setup  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > cms protocols setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > cms protocols setup done");
 
 
             try
@@ -678,14 +667,12 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " >usep links setup  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " >usep links setup  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > usep links setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > usep links setup done");
 
             try
             {
@@ -755,14 +742,12 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " >tabs setup  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " >tabs setup  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > tabs setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > tabs setup done");
 
 
             try
@@ -790,14 +775,12 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " >wifi adapter setup  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " >wifi adapter setup  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > wifi adapter setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > wifi adapter setup done");
 
 
             try
@@ -817,14 +800,12 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " >info types  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " >info types  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > info types setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > info types setup done");
 
 
             //Put log event panels into lists to simplify work with them
@@ -857,14 +838,12 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " >log panels setup  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " >log panels setup  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > log panels setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > log panels setup done");
 
 
             //Make input and output control bars
@@ -902,14 +881,12 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " >inputs outputs setup  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " >inputs outputs setup  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > inputs outputs setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > inputs outputs setup done");
 
             try
             {
@@ -917,21 +894,18 @@ namespace WL800_Loader
             }
             catch (Exception e)
             {
-                dt1 = DateTime.Now;
-                Console.WriteLine(dt1.ToString("HH-mm-ss") + " >lan logas setup  " + e.ToString());
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " >lan logas setup  " + e.ToString());
                 MessageBox.Show("Application failed to start see log for details");
                 Application.Exit();
             }
 
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > lan logas setup done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > lan logas setup done");
 
             // The communication mode is set last because changing the selection may fire handlers
             // that rely on everything set up before this point.
             cbx_comm_mode.SelectedIndex = COM_MODE_WIFI;
             
-            dt1 = DateTime.Now;
-            Console.WriteLine(dt1.ToString("HH-mm-ss") + " > Main custom init done");
+            Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > Main custom init done");
         }
 
         //CMS protocols

@@ -557,11 +557,9 @@ namespace WL800_Loader
             if (usb.Product_String != null)
             {
                 
-                byte[] info_req = new byte[] { 0x40, 0x34 };
-                WR_USB(info_req);
+                WR_USB(new byte[] { 0x40, 0x34 });
                 
-                string nm = usb.Product_String + "  SN:" + usb.SerialNumber_String;
-                info_tst_cr2_name = nm;
+                info_tst_cr2_name = usb.Product_String + "  SN:" + usb.SerialNumber_String;
 
                 tmr_usb_scan.Enabled = true;
             }
@@ -782,74 +780,62 @@ namespace WL800_Loader
 
         private void btn_tst_cr2_start_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x10, 0x01 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x10, 0x01 });
         }
 
         private void btn_tst_cr2_stop_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x10, 0x00 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x10, 0x00 });
         }
 
         private void btn_tst_cr2_out_dur_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x02, 0x01 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x02, 0x01 });
         }
 
         private void btn_tst_cr2_out_gam_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x04, 0x01 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x04, 0x01 });
         }
 
         private void btn_tst_cr2_out_komf_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x05, 0x01 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x05, 0x01 });
         }
 
         private void btn_tst_cr2_out_bag_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x03, 0x01 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x03, 0x01 });
         }
 
         private void btn_tst_cr2_out_deg_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x01, 0x01 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x01, 0x01 });
         }
 
         private void btn_tst_cr2_out_dur_off_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x02, 0x00 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x02, 0x00 });
         }
 
         private void btn_tst_cr2_out_gam_off_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x04, 0x00 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x04, 0x00 });
         }
 
         private void btn_tst_cr2_out_komf_off_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x05, 0x00 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x05, 0x00 });
         }
 
         private void btn_tst_cr2_out_bag_off_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x03, 0x00 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x03, 0x00 });
         }
 
         private void btn_tst_cr2_out_deg_off_Click(object sender, EventArgs e)
         {
-            byte[] req_info = new byte[] { 0x40, 0x13, 0x01, 0x00 };
-            WR_USB(req_info);
+            WR_USB(new byte[] { 0x40, 0x13, 0x01, 0x00 });
         }
 
         /// <summary>
@@ -860,14 +846,12 @@ namespace WL800_Loader
         {
             if (!info_tst_cr2_on)
             {
-                byte[] req_info = new byte[] { 0x40, 0x10, 0x01 };
-                WR_USB(req_info);
+                WR_USB(new byte[] { 0x40, 0x10, 0x01 });
             }
             else
             {
                
-                byte[] req_info = new byte[] { 0x40, 0x12,0x00 };
-                WR_USB(req_info);
+                WR_USB(new byte[] { 0x40, 0x12,0x00 });
             }
            
         }

@@ -981,8 +981,7 @@ namespace WL800_Loader
 
             if (Child != null) ch = Child.Clone();
 
-            SettToIFLink clone = new SettToIFLink(Type, ReadOnly, WriteOnly, LinkedControl, ConvType, Indexed, Validator, ch);
-            return clone;
+            return new SettToIFLink(Type, ReadOnly, WriteOnly, LinkedControl, ConvType, Indexed, Validator, ch);
         }
 
         public string Print()

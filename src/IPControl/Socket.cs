@@ -167,8 +167,7 @@ namespace IPControl
                     }
                     catch (Exception myException)
                     {
-                        DateTime dt4 = System.DateTime.Now;
-                        Console.WriteLine(dt4.ToString("HH-mm-ss") + " > SocketRead myNetworkStream.EndRead Exception:" + myException.Message);
+                        Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > SocketRead myNetworkStream.EndRead Exception:" + myException.Message);
                     }
 
                     // Each step of the plain branch has its own try. An exception thrown by the
@@ -190,8 +189,7 @@ namespace IPControl
                     }
                     catch (Exception myException)
                     {
-                        DateTime dt3 = System.DateTime.Now;
-                        Console.WriteLine(dt3.ToString("HH-mm-ss") + " > SocketRead process bytes Exception:" + myException.Message);
+                        Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > SocketRead process bytes Exception:" + myException.Message);
                     }
                     try
                     {
@@ -205,8 +203,7 @@ namespace IPControl
                     }
                     catch (Exception myException)
                     {
-                        DateTime dt2 = System.DateTime.Now;
-                        Console.WriteLine(dt2.ToString("HH-mm-ss") + " > SocketRead myNetworkStream.BeginRead Exception:" + myException.Message);
+                        Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > SocketRead myNetworkStream.BeginRead Exception:" + myException.Message);
                     }
                     
                 }
@@ -238,13 +235,11 @@ namespace IPControl
                 if (Connected())	// Check Connected every OnReceived to check if the server disconnected
                     client.Close();
 
-                DateTime dt4 = System.DateTime.Now;
-                Console.WriteLine(dt4.ToString("HH-mm-ss") + " > SocketReadException Argument {0}", e);
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > SocketReadException Argument {0}", e);
             }
             catch (Exception myException)
             {
-                DateTime dt3 = System.DateTime.Now;
-                Console.WriteLine(dt3.ToString("HH-mm-ss") + " > SocketReadException:" + myException.Message);
+                Console.WriteLine(DateTime.Now.ToString("HH-mm-ss") + " > SocketReadException:" + myException.Message);
             }
         }
 
