@@ -255,12 +255,12 @@ namespace WL800_Loader
                         // Keeps an inline comment and the tabs that aligned it. For example,
                         // "PORT:10578\t\t//note" gives t = 2, comment "\t\t//note", and the result
                         // "PORT:<val>\t\t//note".
-                        string[] settInNumbers = settings[i].Split(new string[] { "//" }, StringSplitOptions.None); // if there are comments, store them first
+                        string[] settAndComment = settings[i].Split(new string[] { "//" }, StringSplitOptions.None); // if there are comments, store them first
                         string comment = "";
                         //udrzovani zarovnani komentaru
-                        if (settInNumbers.Length > 1)
+                        if (settAndComment.Length > 1)
                         {
-                            string noKomentPart = settInNumbers[0];
+                            string noKomentPart = settAndComment[0];
                             int t=0;
                             for (t = 0; t < noKomentPart.Length; t++)
                             {
@@ -275,7 +275,7 @@ namespace WL800_Loader
                             }
                             // Only the text between the first and second "//" survives. For
                             // example, "a//b//c" keeps "//b".
-                            comment += "//" + settInNumbers[1];
+                            comment += "//" + settAndComment[1];
                         }
                         settings[i] = key + val + comment; // overwrite
                         setting_found = true;

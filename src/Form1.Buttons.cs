@@ -58,10 +58,10 @@ namespace WL800_Loader
             e.Result = null;
             var args = e.Argument as List<object>;
             WifiNetwork wifi = (WifiNetwork)args[0];
-            string ssid = (string)args[1];
-            string pass = (string)args[2];
+            string direct_conn_ip = (string)args[1];
+            string port = (string)args[2];
 
-            if (c.WifiConnectToDevice(bw_waitForConnectionToWL800AP, wifi, ssid, pass))
+            if (c.WifiConnectToDevice(bw_waitForConnectionToWL800AP, wifi, direct_conn_ip, port))
                 e.Result = 1;
         }
 
@@ -353,11 +353,10 @@ namespace WL800_Loader
 
             var useps = new List<usep_field>();
 
-            // The loop variable c hides the form's c member inside this loop. Strings with fewer
-            // than two tokens are skipped without a message.
-            foreach (var c in cmds)
+            // Strings with fewer than two tokens are skipped without a message.
+            foreach (var cmd in cmds)
             {
-                var usep_values = c.Split(' ');
+                var usep_values = cmd.Split(' ');
                 if (usep_values.Length > 1)
                 {
                     var last_val = USEP.StringToByteArray(usep_values[usep_values.Length - 1]);

@@ -349,7 +349,7 @@ namespace WL800_Loader
             this.btn_modem_upg_fin.TabIndex = 20;
             this.btn_modem_upg_fin.Text = "TIKRINTI AR PAVYKO";
             this.btn_modem_upg_fin.UseVisualStyleBackColor = true;
-            this.btn_modem_upg_fin.Click += new System.EventHandler(this.button2_Click);
+            this.btn_modem_upg_fin.Click += new System.EventHandler(this.btn_modem_upg_fin_Click);
             // 
             // btn_modem_upg_start
             // 
@@ -360,7 +360,7 @@ namespace WL800_Loader
             this.btn_modem_upg_start.TabIndex = 19;
             this.btn_modem_upg_start.Text = "PARUOŠTI ATNAUJINIMUI";
             this.btn_modem_upg_start.UseVisualStyleBackColor = true;
-            this.btn_modem_upg_start.Click += new System.EventHandler(this.button1_Click);
+            this.btn_modem_upg_start.Click += new System.EventHandler(this.btn_modem_upg_start_Click);
             // 
             // lb_port_t
             // 

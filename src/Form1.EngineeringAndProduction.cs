@@ -106,7 +106,7 @@ namespace WL800_Loader
         }
 
         // Prepare for the update: the modem is switched off for the flasher.
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_modem_upg_start_Click(object sender, EventArgs e)
         {
             modem_upg_naujinam = true;
             modem_upg_tikrinam = false;
@@ -117,7 +117,7 @@ namespace WL800_Loader
         }
 
         // Check whether it worked: the modem is switched on and the log is watched for its answer.
-        private void button2_Click(object sender, EventArgs e)
+        private void btn_modem_upg_fin_Click(object sender, EventArgs e)
         {
             modem_upg_naujinam = false;
             modem_upg_tikrinam = true;

@@ -206,11 +206,11 @@ namespace WL800_Loader
       {
         receivedCnt = uart.BytesToRead;
 
-        // cnta is a ring of recent read sizes. The index wraps to 0 once it reaches the array
+        // rx_sizes is a ring of recent read sizes. The index wraps to 0 once it reaches the array
         // length, so old entries are overwritten and the index stays in range.
-        if (cntai >= cnta.Length) cntai = 0;
-        cnta[cntai] = receivedCnt;
-        cntai++;
+        if (rx_sizes_idx >= rx_sizes.Length) rx_sizes_idx = 0;
+        rx_sizes[rx_sizes_idx] = receivedCnt;
+        rx_sizes_idx++;
 
         if (receivedCnt > receiveBuf.Length)
         {

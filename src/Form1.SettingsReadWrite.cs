@@ -174,10 +174,10 @@ namespace WL800_Loader
                 {
                     foreach (usep_field au in upf.data)
                     {
-                        string mac_str = "";
+                        string ssid = "";
                         string rssi = "";
                         string ch = "";
-                        string sec = "";
+                        string status = "";
                         bool ss = false;
                         bool psk = false;
                         bool eap = false;
@@ -191,7 +191,7 @@ namespace WL800_Loader
                                 // Name padded to 32 characters so the columns line up.
                                 // Double-click takes the name back out of the first 32 characters,
                                 // so this width and that Substring must match.
-                                mac_str = Encoding.Default.GetString(cuf.getBytes()).PadRight(32);
+                                ssid = Encoding.Default.GetString(cuf.getBytes()).PadRight(32);
                             }
                             if (cuf.type == 3)
                             {
@@ -212,7 +212,7 @@ namespace WL800_Loader
                                     con = true;
                                     if (cuf.getBytes()[0] == 1)
                                     {
-                                        sec = "Connected";
+                                        status = "Connected";
                                     }
                                 }
                             }
@@ -247,34 +247,34 @@ namespace WL800_Loader
                                         wpa2 = true;
                             }
                         }
-                        string cod = "";
+                        string security = "";
                         // Builds a label such as "Secured(WPA2/PSK)". Every flag appends a
                         // trailing '/', and the Substring drops the last one before the ')'.
                         if (ss | psk | eap | wpa | wpa2)
                         {
-                            cod = "Secured(";
+                            security = "Secured(";
                             if (wpa)
-                                cod += "WPA/";
+                                security += "WPA/";
                             if (wpa2)
-                                cod += "WPA2/";
+                                security += "WPA2/";
                             if (psk)
-                                cod += "PSK/";
+                                security += "PSK/";
                             if (ss)
-                                cod += "SS/";
+                                security += "SS/";
                             if (eap)
-                                cod += "EAP/";
-                            cod = cod.Substring(0, cod.Length - 1);
-                            cod += ")";
+                                security += "EAP/";
+                            security = security.Substring(0, security.Length - 1);
+                            security += ")";
                         }
                         else
                         {
-                            cod = "Open";
+                            security = "Open";
                         }
                         // The 29-character column keeps the status text aligned; double-click
                         // searches this row text for "Open", "WPA", "PSK" and "EAP".
-                        cod = cod.PadRight(29);
+                        security = security.PadRight(29);
                         if (con)
-                            lbx_wifi_scan.Items.Add(mac_str + rssi + ch + cod + sec);
+                            lbx_wifi_scan.Items.Add(ssid + rssi + ch + security + status);
                     }
                 }
             }
@@ -679,10 +679,10 @@ namespace WL800_Loader
             // Part tracking and counters are reset so the new read does not mix with parts from an
             // earlier one.
             usep_types_prt.Clear();
-            cntai = 0;
-            for (int i = 0; i < cnta.Length; i++)
+            rx_sizes_idx = 0;
+            for (int i = 0; i < rx_sizes.Length; i++)
             {
-                cnta[i] = 0;
+                rx_sizes[i] = 0;
             }
             bool comtyperdy = false;
             if (cbx_comm_mode.SelectedIndex == COM_MODE_RS)

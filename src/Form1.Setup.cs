@@ -916,7 +916,7 @@ namespace WL800_Loader
             new CMSProtocol("SIA", true, false, true, 509, 560)
         };
 
-        int[] cnta = new int[100];
+        int[] rx_sizes = new int[100];
 
 
         //USEP controls

@@ -371,10 +371,9 @@ namespace WL800_Loader
                         rep_idx++;
                         _reportBuffer[2] = rep_idx;
                         u.SpecifiedDevice.SendData(_reportBuffer);
-                        // Each send arms the answer timeout and restarts the factory tick counter
-                        // dd.
+                        // Each send arms the answer timeout and restarts the factory tick counter.
                         tmr_usb_answ_to.Enabled = true;
-                        dd = 0;
+                        factory_to_ticks = 0;
                         ok = false;
                         break;
                     }
@@ -401,8 +400,8 @@ namespace WL800_Loader
             // counts as failed.
             if (gc_comstate == COM_STATE.FACTORY)
             {
-                dd++;
-                if (dd < 5) return;
+                factory_to_ticks++;
+                if (factory_to_ticks < 5) return;
             }
 
             tmr_usb_answ_to.Enabled = false;

@@ -22,7 +22,7 @@ namespace WL800_Loader
         /// </summary>
         byte rep_idx;
 
-        int dd;//debug
+        int factory_to_ticks;
 
         /// <summary>
         /// This field is null until assigned, so any use before assignment throws
@@ -197,7 +197,7 @@ namespace WL800_Loader
         List<Label> sys_names_labels;
         
 
-        int cntai; //laikmatis indikacijai
+        int rx_sizes_idx;
         /// <summary>
         /// The COM open attempt and scan tick counters are ints starting at 0; any retry limit
         /// applied to them is not set here.

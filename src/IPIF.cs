@@ -21,7 +21,7 @@ namespace WL800_Loader
         public delegate void IPIFCallbackEventHandlerInfoReceived(List<usep_field> sett);
         public delegate void IPIFCallbackEventHandlerTimeout(string err);
         public event IPIFCallbackEventHandlerSettingsReceived SettingsReceivedCallback;
-        public event IPIFCallbackEventHandlerInfoReceived InfoReivedCallback;
+        public event IPIFCallbackEventHandlerInfoReceived InfoReceivedCallback;
         public event IPIFCallbackEventHandlerTimeout CommandSendTimeout;
         public event IPIFCallbackEventHandlerSettingsSaved SettingsSaved;
         private List<byte[]> usep_settings_prts = new List<byte[]>();
@@ -537,10 +537,10 @@ namespace WL800_Loader
                                 // exactly the requested info are ignored, and the settings
                                 // callback is not called.
                                 if (settings != null && settings.Count > 0)
-                                    if (InfoReivedCallback != null)
+                                    if (InfoReceivedCallback != null)
                                     {
                                         if (checkIfGetInfoArrived(settings))
-                                            InfoReivedCallback(settings);
+                                            InfoReceivedCallback(settings);
                                     }
                                     else
                                         SettingsReceivedCallback?.Invoke(settings);

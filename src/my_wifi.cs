@@ -42,17 +42,17 @@ namespace WL800_Loader
             str += " ᛉ ";
             // Signal strength as a 0..100 score. Above -50 dBm it is full, at -100 dBm or below it
             // is 0, and in between it is linear. For example, -75 dBm gives 2 * 25 = 50.
-            int a = 0;
+            int score = 0;
 
-            if (RSSI > -50) a = 100;
+            if (RSSI > -50) score = 100;
             else if (RSSI > -100)
-                a = 2 * (100 + RSSI);
+                score = 2 * (100 + RSSI);
 
             // Bar i is filled when the score exceeds i*20. A score of 50 fills three bars (above
             // 0, 20 and 40), and a score of 0 fills none.
             for (int i = 0; i < 5; i++)
 			{
-			    if (a > i*20) str += "▪";
+			    if (score > i*20) str += "▪";
                 else str += " ";
 			}
 
