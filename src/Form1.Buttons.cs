@@ -405,8 +405,6 @@ namespace WL800_Loader
         /// </summary>
         private bool LoadSettingsFromFile(string Filename)
         {
-            var useps = new List<usep_field>();
-
             string startupPath = Application.StartupPath + "\\" + Filename;
             if (!File.Exists(startupPath))
             {
@@ -414,7 +412,7 @@ namespace WL800_Loader
                 return false;
             }
             byte[] fl = System.IO.File.ReadAllBytes(startupPath);
-            useps = GetUsepFieldsFromTpl(fl);
+            var useps = GetUsepFieldsFromTpl(fl);
             if (useps == null)
             {
                 MessageBox.Show(Filename + " file corrupted!");
@@ -498,9 +496,9 @@ namespace WL800_Loader
             if(validate())
             {
                 var cmds = new List<object>();
-                foreach (var type in link)
+                foreach (var item in link)
                 {
-                    type.GetData(ref cmds, c.gc_save_all_to_tpl);
+                    item.GetData(ref cmds, c.gc_save_all_to_tpl);
                 }
 
                 foreach (var temp in cmds)
@@ -552,8 +550,6 @@ namespace WL800_Loader
         /// </summary>
         List<usep_field> GetUsepFieldsFromTpl(byte[] file)
         {
-            var temp2 = new List<usep_field>();
-
             if (file == null || file.Length < 6)
                 return null;
 
@@ -582,8 +578,7 @@ namespace WL800_Loader
             {
                 string filename = openFileDialog1.FileName;
                 var fl = System.IO.File.ReadAllBytes(filename);
-                var useps_f = new List<usep_field>();
-                useps_f = GetUsepFieldsFromTpl(fl);
+                var useps_f = GetUsepFieldsFromTpl(fl);
                 if (useps_f == null)
                 {
                     MessageBox.Show("Template file corrupted!");
