@@ -8,7 +8,7 @@ namespace WL800_Loader
   public partial class Form1 : Form
   {
     /// <summary>
-    /// Sets layout and wires events; every handler named here must exist on Form1.
+    /// Lays out the rest of the test tab and the log tab.
     /// </summary>
     private void InitializeComponentPart3()
     {

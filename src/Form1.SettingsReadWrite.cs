@@ -527,8 +527,8 @@ namespace WL800_Loader
                 {
                     gc_com_rq = COM_STATE.IDLE;
                     gc_comstate = COM_STATE.WR;
-                    // Each tick sends one queued part, removing it only when a transport accepted
-                    // it. Later parts are presumably queued again as replies arrive.
+                    // The first queued part goes out here and is removed only when a transport
+                    // accepted it; each reply then sends the next one.
                     if (SendSettings(usep_sett_wr_bytes[0]))
                     {
                         usep_sett_wr_bytes.RemoveAt(0);
@@ -572,8 +572,8 @@ namespace WL800_Loader
                         byte[] p = UP.getRqPacket(new List<u_pack>(new u_pack[] { new u_pack((ushort)RQ_TYPE.GET_PAR, data, 0, data.Length) }));
                         MyUartSend(p, 0, p.Length);
                         // Every info request over serial adds a try; after three unanswered tries
-                        // the device is treated as disconnected. The counter is presumably reset
-                        // when a reply comes in.
+                        // the device is treated as disconnected. A device info reply resets the
+                        // counter.
                         gc_conn_try++;
                         if (gc_conn_try > 2)
                         {

@@ -16,93 +16,47 @@ namespace WL800_Loader
 {
     public partial class Form1 : Form
     {
-        /// <summary>
-        /// As a byte, this index holds 0 to 255 and wraps back to 0 if incremented past 255 without
-        /// a check.
-        /// </summary>
         byte rep_idx;
 
         int factory_to_ticks;
 
-        /// <summary>
-        /// This field is null until assigned, so any use before assignment throws
-        /// NullReferenceException.
-        /// </summary>
         Operatoriai KR_operatoriai;
         
         Lydrasciai WL_lydrasciai;
         TestProfile TProf;
 
-        /// <summary>
-        /// As a byte, this holds 0 to 255, so a count or percentage kept here wraps when
-        /// incremented past 255.
-        /// </summary>
         byte progi;
 
-        /// <summary>
-        /// Both delay counters start at 0 when the form is constructed, because fields take their
-        /// default values.
-        /// </summary>
         int delay; //test vairantas auto
         int delay2;//test vairantas auto
 
-        /// <summary>
-        /// The last voltage starts at 0.0f, so the first comparison against a real reading always
-        /// sees a change unless the reading is exactly zero.
-        /// </summary>
         float voltlast;
-        /// <summary>
-        /// The LED and button flags start false, so a test result read before any update reports
-        /// neither LED state seen and no button fault.
-        /// </summary>
         bool ledon;
         bool ledoff;
         bool mygtfail;
 
               
 
-        /// <summary>
-        /// This starts false, so serial, USB or Wi-Fi state is assumed until it is set.
-        /// </summary>
         bool connected_over_ip_for_test;
 
         CoreFunc c;
-        /// <summary>
-        /// The current and requested communication states both start at the enum's zero value until
-        /// assigned.
-        /// </summary>
         COM_STATE gc_comstate;
         COM_STATE gc_com_rq;
 
-        /// <summary>
-        /// This width starts at 0, so a maximum-width comparison against it succeeds on the first
-        /// item.
-        /// </summary>
         int lbx_log_item_max_width;
 
         //global CID components
         bool gc_uart_open;
-        /// <summary>
-        /// Connection and read-progress flags start false and counters start at 0 each time a Form1
-        /// instance is created, not once per process.
-        /// </summary>
         bool gc_dev_connected;
         int gc_conn_try;
         bool gc_dev_info_received;
         int gc_err_cnt;
-        /// <summary>
-        /// This is a signed int, so a part counter here can go negative if decremented below 0.
-        /// </summary>
         int gc_writing_prts;
         /// <summary>
         /// Reply timeout in ms of the command SendCmd queued last.
         /// </summary>
         int gc_cmd_to = 2000;
         bool gc_read_completed;
-        /// <summary>
-        /// The received and requested info counters are separate ints, and their difference only
-        /// means something while both are updated for the same requests.
-        /// </summary>
         int gc_info_received_cnt;
         int gc_info_requested_cnt;
         bool gc_tm_get_operatoriai_ir_uzsakymai;
@@ -110,35 +64,16 @@ namespace WL800_Loader
 
         //visiem irenginiam
         uint info_sn;//serial
-        /// <summary>
-        /// As a uint, this identifier cannot hold negative values, so any signed value stored here
-        /// must be cast and will wrap.
-        /// </summary>
         uint info_bi;//branduolio identifikatorius modem -3
-        /// <summary>
-        /// The flash start and end addresses are uint, so end minus start underflows to a large
-        /// number if end is below start.
-        /// </summary>
         uint info_f_start;
         uint info_f_end;
-        /// <summary>
-        /// Page size and part sizes are ushort, limited to 0 to 65535; a size of 0 gives a
-        /// divide-by-zero if used as a divisor.
-        /// </summary>
         ushort info_page_size;
         ushort info_prt_size;
         ushort info_prt_max_size;
 
-        /// <summary>
-        /// The test voltage is a float, so exact equality checks on it are unreliable; compare
-        /// within a tolerance.
-        /// </summary>
         float info_tst_voltage_f;
         byte info_tst_mode;
 
-        /// <summary>
-        /// The access point, forced Wi-Fi and online flags start false until device info sets them.
-        /// </summary>
         bool info_ap_active;
         bool info_force_wifi_active;
         bool info_online;
@@ -150,26 +85,15 @@ namespace WL800_Loader
 
         //test 7
         int info_fil_cnt_max;
-        /// <summary>
-        /// The test 7 voltages start at 0.0f and the CR2 output flag starts false before the first
-        /// reading.
-        /// </summary>
         float info_tst_cr2_in_volt; //test7
         float info_tst_cr2_in_mcuvolt; //test7
         bool info_tst_cr2_on;//test7
 
-        /// <summary>
-        /// These two ushort fields hold 16 bits each, and the power field holds 8.
-        /// </summary>
         ushort info_log_CF;
         ushort info_log_SF;
         byte info_log_PwrF;
         byte info_log_WifiSig;
 
-        /// <summary>
-        /// Message counters per channel are bytes, so they wrap from 255 to 0, and a difference
-        /// taken across a wrap needs modular arithmetic.
-        /// </summary>
         byte info_log_Ch1MsgCnt;
         byte info_log_Ch2MsgCnt;
         byte info_log_Ch3MsgCnt;
@@ -177,17 +101,11 @@ namespace WL800_Loader
         byte info_log_SoIdx;
         byte info_log_eth_link;
 
-        /// <summary>
-        /// There is one flag byte per channel, matching the four channel message counters above.
-        /// </summary>
         byte info_log_Ch1_flg;
         byte info_log_Ch2_flg;
         byte info_log_Ch3_flg;
         byte info_log_Ch4_flg;
 
-        /// <summary>
-        /// As a byte, the client count holds at most 255.
-        /// </summary>
         byte info_log_ServClientCnt;
 
         LanLog Logas;
@@ -198,10 +116,6 @@ namespace WL800_Loader
         
 
         int rx_sizes_idx;
-        /// <summary>
-        /// The COM open attempt and scan tick counters are ints starting at 0; any retry limit
-        /// applied to them is not set here.
-        /// </summary>
         int com_open_tries;
         int scantickcounter; //skenuje kol connected  devicei
 
@@ -212,9 +126,6 @@ namespace WL800_Loader
         bool modem_upg_naujinam;
         bool modem_upg_tikrinam;
 
-        /// <summary>
-        /// This is the designer container that owns components added through the designer.
-        /// </summary>
         private System.ComponentModel.IContainer components;
         private System.IO.Ports.SerialPort uart;
         private System.Windows.Forms.Timer tmr_uart_answ_to;
@@ -591,10 +502,6 @@ namespace WL800_Loader
         private Panel pnl_tst_info_received;
         private Label lb_info_rx_cnt;
         private Label lb_info_rq_cnt;
-        /// <summary>
-        /// These two timers are public, unlike the other controls, so code outside Form1 can start
-        /// or stop them.
-        /// </summary>
         public System.Windows.Forms.Timer tmr_scan;
         public System.Windows.Forms.Timer tmr_test;
         private CheckBox chb_log_timupd;
