@@ -632,7 +632,7 @@ namespace WL800_Loader
                                     // 4915.2/adc[3] above 3.14 selects 3.3 V. A zero reading makes
                                     // the division infinite and the decimal cast throws, so 3.0 V
                                     // is kept.
-                                    if ((float)(Math.Round((decimal)(4915.2f / adc[3]), 2, MidpointRounding.AwayFromZero)) > 3.14)
+                                    if ((float)(Math.Round((decimal)(4915.2f / adc[(int)adcnr.INREF]), 2, MidpointRounding.AwayFromZero)) > 3.14)
                                     {
                                         mcu_v = 3.3f;
                                     }
@@ -650,7 +650,7 @@ namespace WL800_Loader
                                     // Scales the 12-bit reading by the supply and then by 77/15.
                                     // With 3.3 V and adc[0] = 3000: 3.3*3000/4096 = 2.417, *77/15
                                     // = 12.41, rounded to 12.4 V.
-                                    float volt = mcu_v * adc[0] / 4096;
+                                    float volt = mcu_v * adc[(int)adcnr.UP] / 4096;
 
                                     volt = (volt * 77) / 15;
 
@@ -1014,8 +1014,8 @@ namespace WL800_Loader
                 pnl_tst_cr2_off.BackColor = Color.LawnGreen;
             }
 
-            lb_tst_cr2_in_lock.Text = AdcToString(5, info_tst_cr2_in_mcuvolt);
-            lb_tst_cr2_in_unl.Text = AdcToString(6, info_tst_cr2_in_mcuvolt);
+            lb_tst_cr2_in_lock.Text = AdcToString((int)adcnr.LOCK_I, info_tst_cr2_in_mcuvolt);
+            lb_tst_cr2_in_unl.Text = AdcToString((int)adcnr.UNLOCK_I, info_tst_cr2_in_mcuvolt);
             lb_tst_cr2_volt.Text = info_tst_cr2_in_volt.ToString() + "V";
 
             btn_tst_auto_start.Enabled = true;
