@@ -601,23 +601,23 @@ namespace WL800_Loader
         {
           byte[] b = uf.data[0] as byte[];
 
-          if (uf.type == 2)
+          if (uf.type == (ushort)USEP_ID.prt_max_size)
           {
             info_prt_max_size = BitConverter.ToUInt16(b, 0);
           }
 
-          if (uf.type == 3)
+          if (uf.type == (ushort)USEP_ID.fw_version)
           {
             Array.Copy(b, info_v, 2);
           }
 
-          if (uf.type == 4)
+          if (uf.type == (ushort)USEP_ID.prod_data)
           {
             // Only day, month and year are copied from the date field, which is 3 bytes.
             Array.Copy(b, info_prod_date, 3);
           }
 
-          if (uf.type == 7)
+          if (uf.type == (ushort)USEP_ID.dev_name)
           {
             info_name=Encoding.ASCII.GetString(b);
           }
@@ -627,7 +627,7 @@ namespace WL800_Loader
             info_bi=BitConverter.ToUInt32(b, 0);
           }
 
-          if (uf.type == 9)
+          if (uf.type == (ushort)USEP_ID.sn)
           {
             info_sn = BitConverter.ToUInt32(b, 0);
           }
