@@ -3,7 +3,7 @@ namespace WL800_Loader {
         /// <summary>
         /// Places each 8x8 status lamp, initially WhiteSmoke, left of its label.
         /// </summary>
-        private void InitializeComponentPart4() {
+        private void InitializeLogLamps() {
             label31.Text = "TCP";
             pnl_log_sos2_ackonsend.BackColor = System.Drawing.Color.WhiteSmoke;
             pnl_log_sos2_ackonsend.Location = new System.Drawing.Point(8, 61);

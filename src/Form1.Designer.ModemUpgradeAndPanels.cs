@@ -24,7 +24,7 @@ namespace WL800_Loader
         /// Sets up the log, modem-upgrade, connection and panel-selection controls and the form,
         /// then resumes layout on every container.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializeModemUpgradeAndPanels()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             // 

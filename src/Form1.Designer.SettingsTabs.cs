@@ -12,7 +12,7 @@ namespace WL800_Loader
         /// <summary>
         /// Lays out receiver, server, names and test tabs; setting groups start disabled.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeSettingsTabs()
         {
             //
             // gbx_r_ch2

@@ -10,7 +10,7 @@ namespace WL800_Loader
     /// <summary>
     /// Lays out the rest of the test tab and the log tab.
     /// </summary>
-    private void InitializeComponentPart3()
+    private void InitializeTestAndLogTabs()
     {
       this.btn_test_auto_devinfo.Location = new System.Drawing.Point(427, 534);
       this.btn_test_auto_devinfo.Name = "btn_test_auto_devinfo";

@@ -1145,10 +1145,10 @@ namespace WL800_Loader
             this.gbx_r_ch2.Controls.Add(this.rb_r_ch2_tcp);
             this.gbx_r_ch2.Controls.Add(this.lb_r_ch2_pass_t);
             this.gbx_r_ch2.Controls.Add(this.lb_r_ch2_trans_t);
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
+            this.InitializeSettingsTabs();
+            this.InitializeTestAndLogTabs();
+            this.InitializeLogLamps();
+            this.InitializeModemUpgradeAndPanels();
         }
     }
 }
