@@ -80,7 +80,7 @@ namespace WL800_Loader
 
             // Working copy of every tab; tabs whose settings failed to load are taken out of it,
             // and the tab control is then filled from what remains.
-            List<TabPage> all_except_my_ip_tabs = new List<TabPage>(); all_except_my_ip_tabs.AddRange(all_my_tabs);
+            List<TabPage> shown_tabs = new List<TabPage>(); shown_tabs.AddRange(all_my_tabs);
 
             foreach (SettToIFLink item in link)
             {
@@ -98,13 +98,13 @@ namespace WL800_Loader
                         string tn = item.GetTab();
                         if (tn != null)
                         {
-                            foreach (TabPage tp in all_except_my_ip_tabs)
+                            foreach (TabPage tp in shown_tabs)
                             {
                                 if (tp.Name == tn)
                                 {
                                     // Break right after Remove: changing the list while a foreach
                                     // is still walking it would throw.
-                                    all_except_my_ip_tabs.Remove(tp);
+                                    shown_tabs.Remove(tp);
                                     break;
                                 }
                             }
@@ -116,14 +116,14 @@ namespace WL800_Loader
             // well.
             if (usep_sett.FirstOrDefault(i => i.type == 130) == null)
             {
-                all_except_my_ip_tabs.Remove(tp_wifi);
+                shown_tabs.Remove(tp_wifi);
             }
 
             // Clearing the pages resets the selection; the old index is kept and reapplied only if
             // the smaller tab set still has that many pages.
             int selectInd = tc_main.SelectedIndex;
             tc_main.TabPages.Clear();
-            foreach (TabPage tp in all_except_my_ip_tabs)
+            foreach (TabPage tp in shown_tabs)
             {
                 tc_main.TabPages.Add(tp);
             }

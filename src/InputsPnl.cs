@@ -290,8 +290,8 @@ namespace WL800_Loader
         public InputsPnl(Point location, int idx, string name, List<CID_Entry> cid_table)
         {
             // Extra width added to the row and to the panel's x position.
-            int batery = 102;
-            this.Size = new Size(631+batery, 79);
+            int extra_width = 102;
+            this.Size = new Size(631+extra_width, 79);
             // Rows stack 81 pixels apart, which is the row height of 79 plus a 2-pixel gap.
             this.Location = new Point(location.X, location.Y + 81 * idx);
             this.Text = name;
@@ -308,7 +308,7 @@ namespace WL800_Loader
             this.Controls.Add(cbx_function);
 
             pnl_in.Size = new Size(466, 60);
-            pnl_in.Location = new Point(162+batery, 13);
+            pnl_in.Location = new Point(162+extra_width, 13);
             pnl_in.Enabled = false;
             pnl_in.Visible = false;
             this.Controls.Add(pnl_in);

@@ -76,8 +76,8 @@ namespace WL800_Loader
         {
             int h = 33;
             // Extra width added to the row and to the panel's x position.
-            int batery = 102;
-            this.Size = new Size(631+batery, h+15);
+            int extra_width = 102;
+            this.Size = new Size(631+extra_width, h+15);
             // Rows stack 50 pixels apart, which is the row height of 48 plus a 2-pixel gap.
             this.Location = new Point(location.X, location.Y + (h + 17) * idx);
             this.Text = name;
@@ -99,7 +99,7 @@ namespace WL800_Loader
             this.Controls.Add(cbx_function);
 
             pnl_out.Size = new Size(466, 27);
-            pnl_out.Location = new Point(162+batery, 13);
+            pnl_out.Location = new Point(162+extra_width, 13);
             pnl_out.Enabled = false;
             pnl_out.Visible = false;
             this.Controls.Add(pnl_out);
